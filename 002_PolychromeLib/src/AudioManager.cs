@@ -25,7 +25,7 @@ namespace PolychromeLib
         /// <summary>
         /// Fifteen entries, while SoundCategory has seventeen values.
         /// </summary>
-        public Microsoft.Xna.Framework.Graphics.Color[] audioColors = new Microsoft.Xna.Framework.Graphics.Color[ 15 ];
+        public Microsoft.Xna.Framework.Color[] audioColors = new Microsoft.Xna.Framework.Color[ 15 ];
         
         private bool useStreamingWaveBank = false;
 

@@ -20,20 +20,16 @@ namespace PolychromeLib {
         public float Time;
 
         public static readonly VertexElement[] VertexElements = {
-             new VertexElement(0, 0, VertexElementFormat.Vector3,
-                               VertexElementMethod.Default,
+             new VertexElement(0, VertexElementFormat.Vector3,
                                VertexElementUsage.Position, 0),
-             new VertexElement(0, sizeof(float) * 3,
+             new VertexElement(sizeof(float) * 3,
                                VertexElementFormat.Vector3,
-                               VertexElementMethod.Default,
                                VertexElementUsage.Normal, 0),
-             new VertexElement(0, sizeof(float) * 6,
+             new VertexElement(sizeof(float) * 6,
                                VertexElementFormat.Color,
-                               VertexElementMethod.Default,
                                VertexElementUsage.Color, 0),
-             new VertexElement(0, sizeof(float) * 7,
+             new VertexElement(sizeof(float) * 7,
                                VertexElementFormat.Single,
-                               VertexElementMethod.Default,
                                VertexElementUsage.TextureCoordinate, 0),
         };
     }

@@ -39,7 +39,7 @@ namespace PolychromeLib {
         public Renderer(GraphicsDevice g) {
             this.graphicsDevice = g;
             // Targets are fixed at 1280x720, matching screenBounds, whatever the back buffer size.
-            this.renderTargetPersists = new RenderTarget2D(graphicsDevice, 1280, 720, 1, SurfaceFormat.Color, RenderTargetUsage.PreserveContents);
+            this.renderTargetPersists = new RenderTarget2D(graphicsDevice, 1280, 720, false, SurfaceFormat.Color, DepthFormat.None, 0, RenderTargetUsage.PreserveContents);
             this.resolveTexturePostProcess = new ResolveTexture2D(graphicsDevice, 1280, 720, 1, SurfaceFormat.Color);
             // Resolving a cleared back buffer gives the post-process texture black contents before
             // the first frame is drawn.
@@ -231,14 +231,14 @@ namespace PolychromeLib {
                         // These parameters are set only when the matching custom flag is on.
                         // Otherwise the effect keeps whatever values it already holds.
                         if (kModel.customAlpha)
-                            e.Parameters["Alpha"].SetValue(kModel.alpha);
+                            e.Alpha = kModel.alpha;
                         if (kModel.customDiffuseColor)
-                            e.Parameters["DiffuseColor"].SetValue(kModel.diffuseColor);
+                            e.DiffuseColor = kModel.diffuseColor;
                         if (kModel.customEmissiveColor) {
                             if (!kModel.glowDiffuse)
-                                e.Parameters["EmissiveColor"].SetValue(kModel.emissiveColor);
+                                e.EmissiveColor = kModel.emissiveColor;
                             else
-                                e.Parameters["EmissiveColor"].SetValue(kModel.diffuseColor);
+                                e.EmissiveColor = kModel.diffuseColor;
                         }
 
                         // XNA multiplies row vectors, so the model is rotated first, then scaled,
@@ -311,14 +311,14 @@ namespace PolychromeLib {
                         e.DirectionalLight2.SpecularColor = new Vector3(0.15f, 0.15f, 0.2f);
 
                         if (kModel.customAlpha)
-                            e.Parameters["Alpha"].SetValue(kModel.alpha);
+                            e.Alpha = kModel.alpha;
                         if (kModel.customDiffuseColor)
-                            e.Parameters["DiffuseColor"].SetValue(kModel.diffuseColor);
+                            e.DiffuseColor = kModel.diffuseColor;
                         if (kModel.customEmissiveColor) {
                             if (!kModel.glowDiffuse)
-                                e.Parameters["EmissiveColor"].SetValue(kModel.emissiveColor);
+                                e.EmissiveColor = kModel.emissiveColor;
                             else
-                                e.Parameters["EmissiveColor"].SetValue(kModel.diffuseColor);
+                                e.EmissiveColor = kModel.diffuseColor;
                         }
 
                         e.World = Matrix.CreateFromYawPitchRoll(kModel.rotation.Y, kModel.rotation.X, kModel.rotation.Z) * Matrix.CreateScale(kModel.scale) *

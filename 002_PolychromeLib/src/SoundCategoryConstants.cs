@@ -9,17 +9,8 @@ namespace PolychromeLib
     /// Colour tables for sound categories, kept in static fields; each instance rebuilds them
     /// again.
     /// </summary>
-    public class SoundCategoryConstants
+    public static partial class SoundCategoryConstants
     {
-        #region Constructors
-
-        public SoundCategoryConstants()
-        {
-            PopulateColorArrayWithBaseColors();
-        }
-
-        #endregion
-        
         #region Methods
 
         /// <summary>
@@ -89,7 +80,6 @@ namespace PolychromeLib
         #region Properties
 
         public static Color[,] colorsTint = new Color[17, 5]; //17 colors and their variations
-        public static Vector3[,] colorDiff = new Vector3[17, 5];
         /// [hue, luminance, saturation] for noticeable differences in colors.
 
         //Tints
