@@ -68,7 +68,7 @@ namespace PolychromeLib
             vp_spiral_2.accent2 = psAccentParticle;
             vp_spiral_2.Initialize();
             vp_spiral_2.partSys2Ds[0].minScale = 1.8f;
-            vp_spiral_2.partSys2Ds[0].minScale = 2.5f;
+            vp_spiral_2.partSys2Ds[0].maxScale = 2.5f;
             vp_spiral_2.partSys2Ds[0].minNumParticles = 1;
             vp_spiral_2.partSys2Ds[0].maxNumParticles = 1;
             patches[0] = vp_spiral_2;
@@ -86,7 +86,7 @@ namespace PolychromeLib
             vp_psFullScreen_1_test.partSys2Ds[0].minNumParticles = 2;
             vp_psFullScreen_1_test.partSys2Ds[0].maxNumParticles = 5;
             vp_psFullScreen_1_test.partSys2Ds[0].minScale = 0.2f;
-            vp_psFullScreen_1_test.partSys2Ds[0].minScale = 0.3f;
+            vp_psFullScreen_1_test.partSys2Ds[0].maxScale = 0.3f;
             patches[1] = vp_psFullScreen_1_test;
 
             VisPatch vp_wavy_1 = new VisPatch("wavy_1");
@@ -100,7 +100,7 @@ namespace PolychromeLib
             vp_wavy_1.accent2 = psAccentParticle;
             vp_wavy_1.Initialize();
             vp_wavy_1.partSys2Ds[0].minScale = 1.0f;
-            vp_wavy_1.partSys2Ds[0].minScale = 1.7f;
+            vp_wavy_1.partSys2Ds[0].maxScale = 1.7f;
             vp_wavy_1.partSys2Ds[0].minNumParticles = 1;
             vp_wavy_1.partSys2Ds[0].maxNumParticles = 1;
             patches[2] = vp_wavy_1;
@@ -151,7 +151,7 @@ namespace PolychromeLib
             vp_wavy_2.accent2 = psAccentParticle;
             vp_wavy_2.Initialize();
             vp_wavy_2.partSys2Ds[0].minScale = 1.8f;
-            vp_wavy_2.partSys2Ds[0].minScale = 2.5f;
+            vp_wavy_2.partSys2Ds[0].maxScale = 2.5f;
             vp_wavy_2.partSys2Ds[0].minNumParticles = 1;
             vp_wavy_2.partSys2Ds[0].maxNumParticles = 1;
             patches[5] = vp_wavy_2;
@@ -169,7 +169,7 @@ namespace PolychromeLib
             vp_wavy_3.partSys2Ds[0].minRotationSpeed = -0.02f;
             vp_wavy_3.partSys2Ds[0].maxRotationSpeed = 0.02f;
             vp_wavy_3.partSys2Ds[0].minScale = 1.8f;
-            vp_wavy_3.partSys2Ds[0].minScale = 2.8f;
+            vp_wavy_3.partSys2Ds[0].maxScale = 2.8f;
             vp_wavy_3.partSys2Ds[0].minNumParticles = 1;
             vp_wavy_3.partSys2Ds[0].maxNumParticles = 1;
             patches[6] = vp_wavy_3;
@@ -187,7 +187,7 @@ namespace PolychromeLib
             vp_diamonds_1.partSys2Ds[0].minRotationSpeed = -0.12f;
             vp_diamonds_1.partSys2Ds[0].maxRotationSpeed = 0.12f;
             vp_diamonds_1.partSys2Ds[0].minScale = 1.0f;
-            vp_diamonds_1.partSys2Ds[0].minScale = 1.3f;
+            vp_diamonds_1.partSys2Ds[0].maxScale = 1.3f;
             vp_diamonds_1.partSys2Ds[0].minNumParticles = 2;
             vp_diamonds_1.partSys2Ds[0].maxNumParticles = 4;
             patches[7] = vp_diamonds_1;
@@ -205,7 +205,7 @@ namespace PolychromeLib
             vp_squigleCoin_1.partSys2Ds[0].minRotationSpeed = -0.12f;
             vp_squigleCoin_1.partSys2Ds[0].maxRotationSpeed = 0.12f;
             vp_squigleCoin_1.partSys2Ds[0].minScale = 1.0f;
-            vp_squigleCoin_1.partSys2Ds[0].minScale = 1.0f;
+            vp_squigleCoin_1.partSys2Ds[0].maxScale = 1.0f;
             vp_squigleCoin_1.partSys2Ds[0].minNumParticles = 1;
             vp_squigleCoin_1.partSys2Ds[0].maxNumParticles = 1;
             patches[8] = vp_squigleCoin_1;
@@ -223,7 +223,7 @@ namespace PolychromeLib
             vp_tieDie_1.partSys2Ds[0].minRotationSpeed = -0.12f;
             vp_tieDie_1.partSys2Ds[0].maxRotationSpeed = 0.12f;
             vp_tieDie_1.partSys2Ds[0].minScale = 1.0f;
-            vp_tieDie_1.partSys2Ds[0].minScale = 1.5f;
+            vp_tieDie_1.partSys2Ds[0].maxScale = 1.5f;
             vp_tieDie_1.partSys2Ds[0].minNumParticles = 1;
             vp_tieDie_1.partSys2Ds[0].maxNumParticles = 2;
             patches[9] = vp_tieDie_1;
@@ -241,7 +241,7 @@ namespace PolychromeLib
             vp_diamonds_1b.partSys2Ds[0].minRotationSpeed = -0.32f;
             vp_diamonds_1b.partSys2Ds[0].maxRotationSpeed = 0.32f;
             vp_diamonds_1b.partSys2Ds[0].minScale = 1.4f;
-            vp_diamonds_1b.partSys2Ds[0].minScale = 1.9f;
+            vp_diamonds_1b.partSys2Ds[0].maxScale = 1.9f;
             vp_diamonds_1b.partSys2Ds[0].minNumParticles = 2;
             vp_diamonds_1b.partSys2Ds[0].maxNumParticles = 4;
             patches[10] = vp_diamonds_1b;
