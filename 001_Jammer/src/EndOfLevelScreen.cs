@@ -69,7 +69,7 @@ namespace Jammer
 
 		void QuitGameMenuEntrySelected(object sender, EventArgs e)
 		{
-            LoadingScreen.Load(ScreenManager, false, new BackgroundScreen(), new MainMenuScreen());
+            LoadingScreen.Load(ScreenManager, false, new BackgroundScreen_2(), new MainMenuScreen());
 		}
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace Jammer
         /// </summary>
         protected override void OnCancel()
         {
-            LoadingScreen.Load(ScreenManager, false, new BackgroundScreen(), new MainMenuScreen());
+            LoadingScreen.Load(ScreenManager, false, new BackgroundScreen_2(), new MainMenuScreen());
         }
 
         /// <summary>
@@ -162,7 +162,7 @@ namespace Jammer
             // the movement slow down as it nears the end).
             Vector2 titlePosition = new Vector2(360, 120);
             Vector2 titleOrigin = font.MeasureString(menuTitle) / 2;
-            Color titleColor = new Color(245, 245, 245, TransitionAlpha);
+            Color titleColor = new Color(245, 245, 245, (int)TransitionAlpha);
             float titleScale = 1.0f;
 
             titlePosition.Y -= transitionOffset * 100;

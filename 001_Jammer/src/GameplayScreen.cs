@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Storage;
 using System.Diagnostics;
 
 using PolychromeLib;
@@ -302,7 +301,7 @@ namespace Jammer
                 }
 
                 //Level Fail Check
-                if (Options.playmode == Options.PlayMode.Normal && Options.trackList != 0)
+                if (Options.playmode == PlayMode.challenge && Options.trackList != 0)
                 {
                     energyBar.Update();
                     if (energyBar.energy <= 0)

@@ -1,4 +1,5 @@
 using PolychromeLib;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
 namespace Jammer

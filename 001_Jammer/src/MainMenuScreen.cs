@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Storage;
 
 namespace Jammer 
 {
@@ -61,7 +60,7 @@ namespace Jammer
 
         void ControlsMenuEntrySelected(object sender, EventArgs e)
         {
-            ScreenManager.AddScreen(new ControlsScreen());
+            ScreenManager.AddScreen(new ControlsMenuScreen());
         }
 
         void OptionsMenuEntrySelected(object sender, EventArgs e)

@@ -1,4 +1,3 @@
-using Polychrome;
 namespace Jammer
 {
     /// <summary>

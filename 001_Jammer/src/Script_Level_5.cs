@@ -1,4 +1,3 @@
-using C3.XNA;
 using System.Collections.Generic;
 using Jammer;
 using PolychromeLib;
