@@ -37,14 +37,17 @@ namespace Tests
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
 
-        /// <summary>The game, started on first use with one frame run; call only inside Run.</summary>
+        /// <summary>The game (Jammer's own, with its ScreenManager and first screens), started on first
+        /// use with one frame run; call only inside Run.</summary>
         public static Game Game
         {
             get
             {
                 if (game == null)
                 {
-                    game = new TestGame();
+                    game = new Jammer.JammerGame();
+                    // Xvfb's GL has no multisampled visual, so the device is made without it.
+                    Jammer.JammerGame.graphics.PreferMultiSampling = false;
                     game.RunOneFrame();
                 }
                 return game;
@@ -52,14 +55,5 @@ namespace Tests
         }
 
         public static GraphicsDevice Device => Game.GraphicsDevice;
-
-        class TestGame : Game
-        {
-            public TestGame()
-            {
-                new GraphicsDeviceManager(this) { PreferredBackBufferWidth = 1280, PreferredBackBufferHeight = 720 };
-                Content.RootDirectory = "Content";
-            }
-        }
     }
 }
