@@ -110,7 +110,7 @@ namespace Jammer
 			// is empty, so at most 32 bars are on screen at once.
 			for (int barWid = 0; barWid < barWidgets.Length; barWid++)
 			{
-				barWidgets[barWid] = new BarWidget(sceneGraph, layerID, game, channel0Pos, 
+				barWidgets[barWid] = new BarWidget(sceneGraph, layer, game, channel0Pos, 
 				                                   lifetimeInBars, barWidgetTravelDistance, this, barWid);
 				freeBarWidgets.Enqueue(barWidgets[barWid]);
 			}
@@ -138,7 +138,7 @@ namespace Jammer
 			channelBackModels = new KModel[numChannels];
 			for (int channel = 0; channel < numChannels; channel++)
 			{
-				channelBackModels[channel] = new KModel(sceneGraph, layerID);
+				channelBackModels[channel] = new KModel(sceneGraph, layer);
 				channelBackModels[channel].model = game.content.Load<Model>("Models/UI/channelBack");
 				channelBackModels[channel].position = channelBack0Pos;
 				channelBackModels[channel].position.X += channelSpacingX*channel;
@@ -148,14 +148,14 @@ namespace Jammer
 			
 			for (int tok = 0; tok < 6; tok++)
 			{
-				progressTokensOff[tok] = new ProgressToken(sceneGraph, layerID + 1);
+				progressTokensOff[tok] = new ProgressToken(sceneGraph, layer + 1);
 				progressTokensOff[tok].textures.diffuse = game.content.Load<Texture2D>("Textures/UI/progressTokenOff");
 				progressTokensOff[tok].pos = progressToken0Position;
 				progressTokensOff[tok].pos.X += progressTokenXSpacing*tok;
 				progressTokensOff[tok].visible = false;
 				progressTokensOff[tok].CenterOrigin();
 				
-				progressTokensOn[tok] = new ProgressToken (sceneGraph, layerID + 1);
+				progressTokensOn[tok] = new ProgressToken (sceneGraph, layer + 1);
 				progressTokensOn[tok].textures.diffuse = game.content.Load<Texture2D>("Textures/UI/progressTokenOn");
 				progressTokensOn[tok].pos = progressToken0Position;
 				progressTokensOn[tok].pos.X += progressTokenXSpacing*tok;
@@ -163,13 +163,13 @@ namespace Jammer
 				progressTokensOn[tok].CenterOrigin();
 			}
 			
-			progressTokenTime = new ProgressToken(sceneGraph, layerID + 1);
+			progressTokenTime = new ProgressToken(sceneGraph, layer + 1);
 			progressTokenTime.textures.diffuse = game.content.Load<Texture2D>("Textures/UI/progressToken_time");
 			progressTokenTime.pos = progressTokenTimePosition;
 			progressTokenTime.visible = false;
 			progressTokenTime.CenterOrigin();
 			
-			progressTokenTime_inner = new ProgressToken(sceneGraph, layerID + 2);
+			progressTokenTime_inner = new ProgressToken(sceneGraph, layer + 2);
 			progressTokenTime_inner.textures.diffuse = game.content.Load<Texture2D>("Textures/UI/progressToken_time_inner");
 			progressTokenTime_inner.pos = progressTokenTimePosition;
 			progressTokenTime_inner.visible = false;
@@ -178,7 +178,7 @@ namespace Jammer
 		    elementEnergyBars = new KModel[numChannels];
 			for (int bar = 0; bar < numChannels; bar++)
 			{
-				elementEnergyBars[bar] = new KModel(sceneGraph, layerID);
+				elementEnergyBars[bar] = new KModel(sceneGraph, layer);
 				elementEnergyBars[bar].model = game.content.Load<Model>("Models/UI/elementEnergyBar");
 				elementEnergyBars[bar].customAlpha = true;
 				elementEnergyBars[bar].alpha = 0.9f;
@@ -192,7 +192,7 @@ namespace Jammer
 		    elementEnergyBarHolders = new KModel[numChannels];
 			for (int bar = 0; bar < numChannels; bar++)
 			{
-				elementEnergyBarHolders[bar] = new KModel(sceneGraph, layerID);
+				elementEnergyBarHolders[bar] = new KModel(sceneGraph, layer);
 				elementEnergyBarHolders[bar].model = game.content.Load<Model>("Models/UI/elementEnergyBarHolder");
 				elementEnergyBarHolders[bar].customAlpha = true;
 				elementEnergyBarHolders[bar].alpha = 1.0f;
@@ -201,11 +201,11 @@ namespace Jammer
 				elementEnergyBarHolders[bar].position.X += channelSpacingX*0.93f*bar;
 			}
 			
-			tokenSparkle = new SectionEndTokenSparkles(sceneGraph, layerID + 2);
+			tokenSparkle = new SectionEndTokenSparkles(sceneGraph, layer + 2);
 			tokenSparkle.texture = game.content.Load<Texture2D>("Textures/Particles/sparkle_1");
 			tokenSparkle.Initialize();
 			
-			tokenSparkle_time = new SectionEndTokenSparkles(sceneGraph, layerID + 2);
+			tokenSparkle_time = new SectionEndTokenSparkles(sceneGraph, layer + 2);
 			tokenSparkle_time.texture = game.content.Load<Texture2D>("Textures/Particles/sparkle_1");
 			tokenSparkle_time.Initialize();
 			tokenSparkle_time.color = new Color(130, 130, 230, 130);
