@@ -1153,5 +1153,28 @@ namespace Jammer
                 sequence.sequenceList.Add(new Sequence(thisName20, soundCategory));
             }
         }
+
+        /// <summary>
+        /// Any number of names, read as by the overloads above: replaces any earlier list, and an
+        /// entry of "x" adds a Sequence built from the category alone.
+        /// </summary>
+        public void BuildSequenceList(String[] thisNames)
+        {
+            sequence.useSequenceList = true;
+
+            sequence.sequenceList = new List<Sequence>();
+
+            foreach (String thisName in thisNames)
+            {
+                if (thisName == "x")
+                {
+                    sequence.sequenceList.Add(new Sequence(soundCategory));
+                }
+                else
+                {
+                    sequence.sequenceList.Add(new Sequence(thisName, soundCategory));
+                }
+            }
+        }
     }
 }

@@ -276,14 +276,14 @@ namespace Jammer
 	level.AddElement(newElement17);	
 	
 			Jammer.JamElement newElement18 = new Jammer.JamElement("synth_1", (int)2, PolychromeLib.SoundCategory.FX1);
-	// AddSustainNode takes one more argument than AddNode: (a, offset, length) for the first group
-	// and (a, offset, group, length) otherwise. Compare line 263 with line 258.
-	newElement18.AddSustainNode(2, (float)0, 5);
+	// AddSustainNode takes the length and sustainBars 0 after AddNode's arguments: (a, offset, length, 0)
+	// for the first group and (a, offset, group, length, 0) otherwise. Compare line 263 with line 258.
+	newElement18.AddSustainNode(2, (float)0, 5, 0);
 	newElement18.AddNode(1,(float)8);
 	newElement18.AddNode(1,(float)10);
 	newElement18.AddNode(1,(float)12);
 	newElement18.AddNode(1,(float)14);
-	newElement18.AddSustainNode(2, (float)0, 2, 5);
+	newElement18.AddSustainNode(2, (float)0, 2, 5, 0);
 	newElement18.AddNode(1, (float)8, 2);
 	newElement18.AddNode(1, (float)9, 2);
 	newElement18.AddNode(1, (float)11, 2);
@@ -296,12 +296,12 @@ namespace Jammer
 			// The nodes are identical to synth_1's. This element differs only in its blocking and
 			// extra-audio settings, so keep the two node lists in step.
 			Jammer.JamElement newElement19 = new Jammer.JamElement("synth_1_section_2", "synth_1", (int)2, PolychromeLib.SoundCategory.FX1);
-	newElement19.AddSustainNode(2, (float)0, 5);
+	newElement19.AddSustainNode(2, (float)0, 5, 0);
 	newElement19.AddNode(1,(float)8);
 	newElement19.AddNode(1,(float)10);
 	newElement19.AddNode(1,(float)12);
 	newElement19.AddNode(1,(float)14);
-	newElement19.AddSustainNode(2, (float)0, 2, 5);
+	newElement19.AddSustainNode(2, (float)0, 2, 5, 0);
 	newElement19.AddNode(1, (float)8, 2);
 	newElement19.AddNode(1, (float)9, 2);
 	newElement19.AddNode(1, (float)11, 2);
@@ -345,8 +345,8 @@ namespace Jammer
 	newElement21.AddNode((int)2,(float)0);
 	newElement21.AddNode((int)2,(float)3);
 	newElement21.AddNode((int)1,(float)3);
-	newElement21.AddSustainNode(1, (float)6, 2);
-	newElement21.AddSustainNode(0, (float)6, 2);
+	newElement21.AddSustainNode(1, (float)6, 2, 0);
+	newElement21.AddSustainNode(0, (float)6, 2, 0);
 	newElement21.AddNode((int)1,(float)10);
 	newElement21.AddNode(0,(float)10);
 	newElement21.AddNode((int)1,(float)12);
@@ -357,8 +357,8 @@ namespace Jammer
 	newElement21.AddNode((int)2, (float)0, 2);
 	newElement21.AddNode((int)2, (float)3, 2);
 	newElement21.AddNode((int)1, (float)3, 2);
-	newElement21.AddSustainNode(1, (float)6, 2, 2);
-	newElement21.AddSustainNode(0, (float)6, 2, 2);
+	newElement21.AddSustainNode(1, (float)6, 2, 2, 0);
+	newElement21.AddSustainNode(0, (float)6, 2, 2, 0);
 	newElement21.AddNode((int)1, (float)10, 2);
 	newElement21.AddNode(0, (float)10, 2);
 	newElement21.AddNode((int)1, (float)12, 2);
@@ -369,8 +369,8 @@ namespace Jammer
 	newElement21.AddNode((int)1,(float)0, 3);
 	newElement21.AddNode((int)1,(float)3, 3);
 	newElement21.AddNode((int)2,(float)3, 3);
-	newElement21.AddSustainNode(2, (float)6, 3, 2);
-	newElement21.AddSustainNode(3, (float)6, 3, 2);
+	newElement21.AddSustainNode(2, (float)6, 3, 2, 0);
+	newElement21.AddSustainNode(3, (float)6, 3, 2, 0);
 	newElement21.AddNode((int)2,(float)10, 3);
 	newElement21.AddNode((int)3,(float)10, 3);
 	newElement21.AddNode((int)2,(float)12, 3);
@@ -381,8 +381,8 @@ namespace Jammer
 	newElement21.AddNode((int)1,(float)0, 4);
 	newElement21.AddNode((int)1,(float)3, 4);
 	newElement21.AddNode((int)2,(float)3, 4);
-	newElement21.AddSustainNode(2, (float)6, 4, 2);
-	newElement21.AddSustainNode(3, (float)6, 4, 2);
+	newElement21.AddSustainNode(2, (float)6, 4, 2, 0);
+	newElement21.AddSustainNode(3, (float)6, 4, 2, 0);
 	newElement21.AddNode((int)2,(float)10, 4);
 	newElement21.AddNode((int)3,(float)10, 4);
 	newElement21.AddNode((int)2,(float)12, 4);
@@ -397,7 +397,7 @@ namespace Jammer
 	newElement22.BuildSequenceList("synth_4a", "x", "x", "x", "synth_4b", "x", "x", "synth_4c", "x", "x" );
 	newElement22.AddNode((int)1, (float)0);
 	newElement22.AddNode((int)2, (float)3);
-	newElement22.AddSustainNode((int)3,(float)6, 2);
+	newElement22.AddSustainNode((int)3,(float)6, 2, 0);
 	newElement22.AddNode((int)3,(float)10);
         newElement22.AddNode((int)3,(float)12);
         newElement22.AddNode((int)3,(float)14);
@@ -405,20 +405,20 @@ namespace Jammer
 	//Second Pad
 	newElement22.AddNode((int)1, (float)0, 2);
 	newElement22.AddNode((int)0, (float)3, 2);
-	newElement22.AddSustainNode((int)0,(float)6, 2 ,2);
+	newElement22.AddSustainNode((int)0,(float)6, 2 ,2, 0);
 	newElement22.AddNode((int)0,(float)10, 2);
         newElement22.AddNode((int)0,(float)12, 2);
 	//Third Pad
 	newElement22.AddNode((int)1, (float)0, 3);
 	newElement22.AddNode((int)2, (float)3, 3);
-	newElement22.AddSustainNode((int)3,(float)6, 3 ,2);
+	newElement22.AddSustainNode((int)3,(float)6, 3 ,2, 0);
 	newElement22.AddNode((int)3,(float)10, 3);
      	newElement22.AddNode((int)3,(float)12, 3);
 	newElement22.AddNode((int)2,(float)14, 3);
 	//Fourth Pad
 	newElement22.AddNode((int)1, (float)0, 4);
 	newElement22.AddNode((int)1, (float)3, 4);
-	newElement22.AddSustainNode((int)0,(float)6, 4, 7);
+	newElement22.AddSustainNode((int)0,(float)6, 4, 7, 0);
 	//Fifth Pad
 	newElement22.AddNode((int)1, (float)0, 5);
 	newElement22.AddNode((int)2, (float)3, 5);
@@ -433,9 +433,9 @@ namespace Jammer
 	newElement22.AddNode((int)0,(float)10, 6);
      	newElement22.AddNode((int)0,(float)12, 6);  	
 	//Seventh Pad
-	newElement22.AddSustainNode((int)1,(float)0, 7, 12);
+	newElement22.AddSustainNode((int)1,(float)0, 7, 12, 0);
 	//8th Pad
-	newElement22.AddSustainNode((int)0,(float)0, 8, 12);
+	newElement22.AddSustainNode((int)0,(float)0, 8, 12, 0);
 
 	newElement22.DetermineNodesRequired();	
 	
