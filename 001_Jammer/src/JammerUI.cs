@@ -319,6 +319,11 @@ namespace Jammer
 				progressTokensOff[tok].Update();
 			}	
 			
+			for (int tok = 0; tok < sectionTokensOn.Length; tok++)
+			{
+				sectionTokensOn[tok].Update();
+			}
+			
 			// Sustains are checked after the bar update so that a sustain uses this frame's
 			// currentBarWidget.
 			if (currentlySustainingNodeModels.Count > 0) CheckSustainingNodesModels();
@@ -1079,16 +1084,19 @@ namespace Jammer
 					for (int i = 0; i < elements[e].nodes.Count; i++)
 					{
 						// In a chord, meaning the same offset and offsetInBars, the lowest slot is
-						// kept. Each higher slot is marked once for every lower slot in the chord,
-						// so a three-note chord marks its top index twice.
+						// kept. Each higher slot is marked once, however many lower slots the
+						// chord has.
 						if (elements[e].nodes[i].offset == elements[e].nodes[n].offset &&
 						    elements[e].nodes[i].slot > elements[e].nodes[n].slot &&
 						    elements[e].nodes[i].offsetInBars == elements[e].nodes[n].offsetInBars)
 						{
-							indexesToDelete.Add(i);
+							if (!indexesToDelete.Contains(i)) indexesToDelete.Add(i);
 						}
 					}
 				}
+				
+				// Sorting is required for the index - d removal below to hit the right items.
+				indexesToDelete.Sort();
 					
 				if (indexesToDelete.Count > 0)
 				{

@@ -53,7 +53,8 @@ namespace Jammer
                     // accents follow each activation.
                     if (particleTriggerFrame % 3 == 0)
                     {
-                        jammerUI.PlayerVisAccent(playerIndex, particleTriggerFrame);
+                        // Pad Four is slot 0 and pads One..Three are slots 1..3 (GameplayScreen).
+                        jammerUI.PlayerVisAccent(playerIndex % 4, particleTriggerFrame);
                     }
                 }
             }
