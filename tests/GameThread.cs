@@ -46,8 +46,6 @@ namespace Tests
                 if (game == null)
                 {
                     game = new Jammer.JammerGame();
-                    // Xvfb's GL has no multisampled visual, so the device is made without it.
-                    Jammer.JammerGame.graphics.PreferMultiSampling = false;
                     game.RunOneFrame();
                 }
                 return game;

@@ -24,6 +24,9 @@ namespace Jammer
             // Create the graphics manager
             graphics = new GraphicsDeviceManager(this);
             graphics.PreferMultiSampling = true;
+            // MonoGame asks for 32 samples when multisampling is preferred, which no GL visual
+            // offers; 4 is the count XNA's Xbox 360 and common GL devices give.
+            graphics.PreparingDeviceSettings += (sender, e) => e.GraphicsDeviceInformation.PresentationParameters.MultiSampleCount = 4;
             // The window asks for a 1280x720 back buffer; these are preferences the device manager
             // applies when it creates the device.
             graphics.PreferredBackBufferWidth = 1280;
