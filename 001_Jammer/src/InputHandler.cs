@@ -10,7 +10,7 @@ namespace Jammer
     /// strummed (D-Pad up or down); with the orange fret (left shoulder) held, strumming down
     /// moves the Jammer right and strumming up moves it left. A slot lights on the Jammer while
     /// its button is held, and letting it go ends any sustain on that slot.
-    /// JammerUI.Cheat_elementActivation has no control: none is described to the player.
+    /// Back activates the element in the Jammer's lane at once (JammerUI.Cheat_elementActivation).
     /// </summary>
     public static class InputHandler
     {
@@ -41,6 +41,11 @@ namespace Jammer
             if (current.Buttons.A == ButtonState.Pressed && previous.Buttons.A == ButtonState.Released)
             {
                 tutorialAPressed = true;
+            }
+
+            if (current.Buttons.Back == ButtonState.Pressed && previous.Buttons.Back == ButtonState.Released)
+            {
+                GameplayScreen.jammerUI.Cheat_elementActivation(playerID);
             }
 
             bool strum = false;

@@ -1282,7 +1282,9 @@ namespace Jammer
 		
 		public void Cheat_elementActivation(int playerID)
 		{
-			if (players[playerID].currentBarWidget != null)
+			// An element already activated is left alone, as HandicapCheck does: each activation
+			// lights the next progress token.
+			if (players[playerID].currentBarWidget != null && !players[playerID].currentBarWidget.element.activated)
 			{
 				// Fills the required count before Activate, so activation takes the same path as a
 				// normal completion.
