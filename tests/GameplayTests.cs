@@ -1,0 +1,204 @@
+using System;
+using System.Linq;
+using Jammer;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+using PolychromeLib;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// A GameplayScreen alone in the game's ScreenManager for pad One, run by the manager's Update
+    /// with game time made here. The bar clock is GameplayScreen's own stopwatch, so a frame of
+    /// four thirds of a bar or more starts a bar at once (MusicTimer starts one when less than
+    /// three quarters of a frame is left): such a frame is one bar of music.
+    /// </summary>
+    public class GameplayTests
+    {
+        internal const int player = 1;
+
+        static ScreenManager Manager => GameThread.Game.Components.OfType<ScreenManager>().Single();
+
+        internal static GamePadState Pad(params Buttons[] buttons)
+        {
+            return new GamePadState(Vector2.Zero, Vector2.Zero, 0, 0, buttons);
+        }
+
+        static void Frame(double milliseconds)
+        {
+            Manager.Update(new GameTime(TimeSpan.Zero, TimeSpan.FromMilliseconds(milliseconds)));
+        }
+
+        static void Bar()
+        {
+            Frame(MusicTimer.barDuration * 1.5);
+        }
+
+        static void Clear()
+        {
+            foreach (GameScreen screen in Manager.GetScreens())
+                Manager.RemoveScreen(screen);
+        }
+
+        /// <summary>
+        /// Plays track list entry track (0 is the tutorial) in mode; the options and the primary
+        /// player are put back, and every screen removed, afterwards.
+        /// </summary>
+        internal static void Play(int track, PlayMode mode, Action<GameplayScreen> body, int difficulty = 0)
+        {
+            GameThread.Run(() =>
+            {
+                int trackList = Options.trackList, oldDifficulty = Options.difficultyLevel, primary = GameplayScreen.primaryPlayer;
+                PlayMode playmode = Options.playmode;
+                float volume = Options.musicVolume;
+                try
+                {
+                    Clear();
+                    Options.trackList = track;
+                    Options.AssignLevelBasedOnTrackList();
+                    Options.playmode = mode;
+                    Options.difficultyLevel = difficulty;
+                    GameplayScreen.primaryPlayer = player;
+                    GameplayScreen screen = new GameplayScreen();
+                    Manager.AddScreen(screen);
+                    body(screen);
+                }
+                finally
+                {
+                    Clear();
+                    Options.trackList = trackList;
+                    Options.AssignLevelBasedOnTrackList();
+                    Options.difficultyLevel = oldDifficulty;
+                    Options.playmode = playmode;
+                    Options.musicVolume = volume;
+                    GameplayScreen.primaryPlayer = primary;
+                }
+            });
+        }
+
+        /// <summary>
+        /// Activates with Back each element in play that has a bar in its lane, moving the player
+        /// there on the D-Pad first. JammerUI puts the player on a bar at the bar start when it is
+        /// a bar's travel from its spawn, which one-frame bars step over, so the test puts it there.
+        /// </summary>
+        static void ActivateEveryElement(GameplayScreen screen)
+        {
+            Player p = screen.players[player];
+            for (int lane = 0; lane < GameplayScreen.jammerUI.numChannels; lane++)
+            {
+                JamElement element = screen.musicAI.channelElements[lane];
+                BarWidget bar = GameplayScreen.jammerUI.channelBarWidgets[lane].FirstOrDefault(b => b.inUse && b.element == element);
+                if (element != null && !element.activated && bar != null)
+                {
+                    while (p.currentChannel != lane)
+                        InputHandler.ProcessInput(player, Pad(Buttons.DPadRight), Pad());
+                    p.currentBarWidget = bar;
+                    InputHandler.ProcessInput(player, Pad(Buttons.Back), Pad());
+                }
+            }
+        }
+
+        /// <summary>
+        /// Track 5 (level 2) has the shortest play list: eleven activations over eight sections and
+        /// a four-bar outro. Each section hands over to the next in play-list order, and the end
+        /// section shuts the audio down and opens the EndOfLevelScreen.
+        /// </summary>
+        [Fact]
+        public void SectionsCompleteInPlayListOrderAndTheLevelEnds()
+        {
+            Play(5, PlayMode.challenge, screen =>
+            {
+                JamLevel level = screen.musicAI.currentLevel;
+                var played = new System.Collections.Generic.List<JamSection> { screen.musicAI.currentSection };
+                for (int bar = 0; bar < 200 && !Manager.GetScreens().OfType<EndOfLevelScreen>().Any(); bar++)
+                {
+                    Bar();
+                    ActivateEveryElement(screen);
+                    if (screen.musicAI.currentSection != played.Last())
+                        played.Add(screen.musicAI.currentSection);
+                }
+
+                Assert.Equal(level.sectionPlayList.Select(i => level.sections[i]), played);
+                Assert.IsType<EndOfLevelScreen>(Manager.GetScreens().Last());
+                Assert.Null(screen.audioManager.soundBank);
+            });
+        }
+
+        /// <summary>
+        /// With one point of energy left and nothing played, challenge mode fails the track once
+        /// the bar drains; casual mode and the tutorial never fail.
+        /// </summary>
+        [Theory]
+        [InlineData(1, PlayMode.challenge, true)]
+        [InlineData(1, PlayMode.casual, false)]
+        [InlineData(0, PlayMode.challenge, false)]
+        public void RunningOutOfEnergyFailsOnlyAChallenge(int track, PlayMode mode, bool fails)
+        {
+            Play(track, mode, screen =>
+            {
+                screen.energyBar.energy = 1;
+                for (int frame = 0; frame < 300; frame++)
+                    Frame(16);
+
+                Assert.Equal(fails, Manager.GetScreens().Last() is FailedLevelScreen);
+                Assert.Equal(fails, Manager.GetScreens().OfType<FailedLevelScreen>().Any());
+            });
+        }
+
+        /// <summary>
+        /// The first four panels (basics, elements, jammer, buttons) each take one A; the fifth
+        /// waits for an element to be activated, so its A is left unused. The buttons panel brings
+        /// in bass_1, which the tutorial puts in lane 1, once section A plays.
+        /// </summary>
+        [Fact]
+        public void TutorialPanelsAdvanceOnAUntilTheOneThatWaitsForAnActivation()
+        {
+            Play(0, PlayMode.challenge, screen =>
+            {
+                for (int panel = 0; panel < 4; panel++)
+                {
+                    InputHandler.ProcessInput(player, Pad(Buttons.A), Pad());
+                    Bar();
+                    Assert.False(InputHandler.tutorialAPressed);
+                }
+                InputHandler.ProcessInput(player, Pad(Buttons.A), Pad());
+                for (int bar = 0; bar < 8; bar++)
+                    Bar();
+
+                Assert.True(InputHandler.tutorialAPressed);
+                Assert.Equal("bass_1", screen.musicAI.channelElements[1]?.name);
+            });
+        }
+
+        /// <summary>
+        /// Start pauses: the pause menu goes on top, the music is muted and the game stands still
+        /// (no bar passes); B resumes with the volume back.
+        /// </summary>
+        [Fact]
+        public void StartPausesAndBResumes()
+        {
+            Play(1, PlayMode.challenge, screen =>
+            {
+                float volume = Options.musicVolume;
+                Bar();
+                InputState input = new InputState();
+                input.CurrentGamePadStates[0] = Pad(Buttons.Start);
+                screen.HandleInput(input);
+
+                GameScreen pause = Manager.GetScreens().Last();
+                Assert.IsType<PauseMenuScreen>(pause);
+                Assert.True(screen.paused);
+                Assert.Equal(0, Options.musicVolume);
+                int bars = MusicTimer.bar;
+                Bar();
+                Assert.Equal(bars, MusicTimer.bar);
+
+                input.CurrentGamePadStates[0] = Pad(Buttons.B);
+                pause.HandleInput(input);
+                Assert.False(screen.paused);
+                Assert.Equal(volume, Options.musicVolume);
+            });
+        }
+    }
+}
