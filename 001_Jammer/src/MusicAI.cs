@@ -155,6 +155,9 @@ namespace Jammer
                     if (!currentSection.endSection) SetUpTransitionToNextSection();
 
                     jammer.TokenSparkleFx(currentSection);
+
+                    // The audio is shut down: nothing more is played this frame.
+                    if (currentSection.endSection) return;
                 }
             }
 

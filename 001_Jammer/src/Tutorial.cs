@@ -353,9 +353,10 @@ namespace Jammer
 
                 case "finalActivating":
                     // Both conditions must hold: at least two activations in the current section,
-                    // and a playlist counter of 1.
+                    // and a playlist counter of 1 or more; by this panel section A is often done
+                    // and the counter already past 1.
                     if (musicAI.currentSection.activatedElements > 1 &&
-                        musicAI.playListCounter == 1)
+                        musicAI.playListCounter >= 1)
                     {
                         // A press made during play is discarded here so that it cannot skip the
                         // closing panel.
