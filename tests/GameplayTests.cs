@@ -100,6 +100,32 @@ namespace Tests
         }
 
         /// <summary>
+        /// Back on an element that is already activated leaves it alone, so a second press in the
+        /// same bar is not counted again towards the section.
+        /// </summary>
+        [Fact]
+        public void BackActivatesAnElementOnce()
+        {
+            Play(1, PlayMode.casual, screen =>
+            {
+                BarWidget bar = null;
+                for (int i = 0; i < 16 && bar == null; i++)
+                {
+                    Bar();
+                    bar = GameplayScreen.jammerUI.channelBarWidgets.SelectMany(w => w).FirstOrDefault(b => b.inUse && !b.element.activated);
+                }
+                screen.players[player].currentBarWidget = bar;
+                int before = screen.musicAI.currentSection.activatedElements;
+
+                InputHandler.ProcessInput(player, Pad(Buttons.Back), Pad());
+                InputHandler.ProcessInput(player, Pad(Buttons.Back), Pad());
+
+                Assert.True(bar.element.activated);
+                Assert.Equal(before + 1, screen.musicAI.currentSection.activatedElements);
+            });
+        }
+
+        /// <summary>
         /// Track 5 (level 2) has the shortest play list: eleven activations over eight sections and
         /// a four-bar outro. Each section hands over to the next in play-list order, and the end
         /// section shuts the audio down and opens the EndOfLevelScreen.
