@@ -92,33 +92,47 @@ namespace Tests
 
         /// <summary>
         /// With the handicap on, an element that got 90% of its hits is activated on the fifth bar
-        /// it is played (one bar plus four measured), and not before, and counts for the section;
-        /// with it off, never.
+        /// it is played (one bar plus four measured), and not before, and counts for the section.
         /// </summary>
         [Theory]
-        [InlineData(true, 9, 5, true)]
-        [InlineData(true, 8, 5, false)]
-        [InlineData(true, 9, 4, false)]
-        [InlineData(false, 9, 5, false)]
-        public void HandicapActivatesANearMissOnTheFifthBar(bool handicap, float hits, int bars, bool activated)
+        [InlineData(9, 5, true)]
+        [InlineData(8, 5, false)]
+        [InlineData(9, 4, false)]
+        public void HandicapActivatesANearMissOnTheFifthBar(float hits, int bars, bool activated)
         {
             GameplayTests.Play(1, PlayMode.challenge, screen =>
             {
-                bool saved = Options.elementActivationHandicap;
+                JamElement element = Element(Enumerable.Range(0, 10).Select(i => (0, (float)i, 1)).ToArray());
+                element.nodesActivated = hits;
+                for (int bar = 0; bar < bars; bar++)
+                    element.HandicapCheck();
+
+                Assert.Equal(activated, element.activated);
+                Assert.Equal(activated ? 1 : 0, screen.musicAI.currentSection.activatedElements);
+            });
+        }
+
+        /// <summary>
+        /// Switched off (as the options screen switches it), the handicap activates no near miss.
+        /// </summary>
+        [Fact]
+        public void HandicapSwitchedOffActivatesNothing()
+        {
+            GameplayTests.Play(1, PlayMode.challenge, screen =>
+            {
                 try
                 {
-                    Options.elementActivationHandicap = handicap;
+                    Options.elementActivationHandicap = false;
                     JamElement element = Element(Enumerable.Range(0, 10).Select(i => (0, (float)i, 1)).ToArray());
-                    element.nodesActivated = hits;
-                    for (int bar = 0; bar < bars; bar++)
+                    element.nodesActivated = 9;
+                    for (int bar = 0; bar < 5; bar++)
                         element.HandicapCheck();
 
-                    Assert.Equal(activated, element.activated);
-                    Assert.Equal(activated ? 1 : 0, screen.musicAI.currentSection.activatedElements);
+                    Assert.False(element.activated);
                 }
                 finally
                 {
-                    Options.elementActivationHandicap = saved;
+                    Options.elementActivationHandicap = true;
                 }
             });
         }

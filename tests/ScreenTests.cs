@@ -165,25 +165,51 @@ namespace Tests
             });
         }
 
+        /// <summary>
+        /// The lag steps by 0.5 and wraps to 0 past 4, the handicap switches off and on, the music
+        /// volume steps by 0.1 and wraps to 0 past 1, and Back leaves.
+        /// </summary>
         [Fact]
-        public void LagEntryStepsTheLagAndWrapsToZero()
+        public void OptionsEntriesStepOrSwitchTheirOptionsAndWrap()
         {
             GameThread.Run(() =>
             {
-                OptionsMenuScreen.lagAdjustment = 0;
-                GameScreen options = new OptionsMenuScreen();
-                Show(options);
-
-                for (int step = 1; step <= 8; step++)
+                float savedVolume = Options.musicVolume;
+                try
                 {
-                    Press(Buttons.A);
-                    Assert.Equal(step * 0.5f, OptionsMenuScreen.lagAdjustment);
-                }
-                Press(Buttons.A);
-                Assert.Equal(0, OptionsMenuScreen.lagAdjustment);
+                    OptionsMenuScreen.lagAdjustment = 0;
+                    Options.elementActivationHandicap = true;
+                    Options.musicVolume = 0.5f;
+                    GameScreen options = new OptionsMenuScreen();
+                    Show(options);
 
-                Press(Buttons.DPadDown, Buttons.A);
-                Assert.True(options.IsExiting);
+                    for (int step = 1; step <= 8; step++)
+                    {
+                        Press(Buttons.A);
+                        Assert.Equal(step * 0.5f, OptionsMenuScreen.lagAdjustment);
+                    }
+                    Press(Buttons.A);
+                    Assert.Equal(0, OptionsMenuScreen.lagAdjustment);
+
+                    Press(Buttons.DPadDown, Buttons.A);
+                    Assert.False(Options.elementActivationHandicap);
+                    Press(Buttons.A);
+                    Assert.True(Options.elementActivationHandicap);
+
+                    Press(Buttons.DPadDown);
+                    foreach (float volume in new[] { 0.6f, 0.7f, 0.8f, 0.9f, 1f, 0f, 0.1f })
+                    {
+                        Press(Buttons.A);
+                        Assert.Equal(volume, Options.musicVolume);
+                    }
+
+                    Press(Buttons.DPadDown, Buttons.A);
+                    Assert.True(options.IsExiting);
+                }
+                finally
+                {
+                    Options.musicVolume = savedVolume;
+                }
             });
         }
     }

@@ -23,7 +23,7 @@ namespace PolychromeLib
         public Sound testElementSound;
 
         /// <summary>
-        /// Fifteen entries, while SoundCategory has seventeen values.
+        /// Fifteen entries, while SoundCategory has ninety-seven values.
         /// </summary>
         public Microsoft.Xna.Framework.Color[] audioColors = new Microsoft.Xna.Framework.Color[ 15 ];
         

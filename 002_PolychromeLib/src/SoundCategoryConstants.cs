@@ -6,8 +6,8 @@ using Microsoft.Xna.Framework.Input;
 namespace PolychromeLib
 {
     /// <summary>
-    /// Colour tables for sound categories, kept in static fields; each instance rebuilds them
-    /// again.
+    /// Colour tables for sound categories, kept in static fields; PopulateColorArrayWithBaseColors
+    /// fills them.
     /// </summary>
     public static partial class SoundCategoryConstants
     {
