@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Jammer;
-using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using PolychromeLib;
 using Xunit;
