@@ -3,6 +3,7 @@ using System.Linq;
 using Jammer;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -162,6 +163,39 @@ namespace Tests
                     Press(Buttons.A);
                     Assert.Equal((int)difficulty, Options.difficultyLevel);
                 }
+            });
+        }
+
+        /// <summary>
+        /// Halfway through its transition on, over black, a screen's brightest pixel (text is
+        /// white or near it) is about half as bright as once it has settled.
+        /// </summary>
+        [Theory]
+        [InlineData(typeof(MessageBoxScreen), "Exit Jammer?")]
+        [InlineData(typeof(OptionsMenuScreen))]
+        [InlineData(typeof(EndOfLevelScreen))]
+        public void ScreenTextFadesInWithItsTransition(Type type, params object[] arguments)
+        {
+            GameThread.Run(() =>
+            {
+                LoadingScreen.Load(Manager, false);
+                Frames(2);
+                GameScreen screen = (GameScreen)Activator.CreateInstance(type, arguments);
+                Manager.AddScreen(screen);
+
+                int Brightest(TimeSpan elapsed)
+                {
+                    Manager.Update(new GameTime(TimeSpan.Zero, elapsed));
+                    GameThread.Device.Clear(Color.Black);
+                    Manager.Draw(second);
+                    PresentationParameters size = GameThread.Device.PresentationParameters;
+                    Color[] pixels = new Color[size.BackBufferWidth * size.BackBufferHeight];
+                    GameThread.Device.GetBackBufferData(pixels);
+                    return pixels.Max(pixel => pixel.R);
+                }
+
+                Assert.InRange(Brightest(screen.TransitionOnTime / 2), 100, 150);
+                Assert.InRange(Brightest(screen.TransitionOnTime), 240, 255);
             });
         }
 

@@ -162,7 +162,7 @@ namespace Jammer
             // the movement slow down as it nears the end).
             Vector2 titlePosition = new Vector2(360, 120);
             Vector2 titleOrigin = font.MeasureString(menuTitle) / 2;
-            Color titleColor = new Color(245, 245, 245, (int)TransitionAlpha);
+            Color titleColor = new Color(245, 245, 245) * (TransitionAlpha / 255f);
             float titleScale = 1.0f;
 
             titlePosition.Y -= transitionOffset * 100;

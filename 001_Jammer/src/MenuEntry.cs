@@ -135,7 +135,7 @@ namespace Jammer
             float scale = 1 + pulsate * bounceAmount * selectionFade;
 
             // Modify the alpha to fade text out during transitions.
-            color = new Color(color.R, color.G, color.B, screen.TransitionAlpha);
+            color = new Color(color.R, color.G, color.B) * (screen.TransitionAlpha / 255f);
 
             // Make the selected entry slide in a bit from the side
             if (isSelected)

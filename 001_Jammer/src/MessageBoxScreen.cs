@@ -140,7 +140,7 @@ namespace Jammer
                                                           (int)textSize.Y + 32);
 
             // Fade the popup alpha during transitions.
-            Color color = new Color(255, 255, 255, (int)TransitionAlpha);
+            Color color = Color.White * (TransitionAlpha / 255f);
 
             // Begins with default state. The text colour is white, with alpha taken from the
             // transition.
