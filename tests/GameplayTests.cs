@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
 using Jammer;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
@@ -194,6 +196,123 @@ namespace Tests
 
                 Assert.True(InputHandler.tutorialAPressed);
                 Assert.Equal("bass_1", screen.musicAI.channelElements[1]?.name);
+
+                // The two activation panels end on an activation; a press made while playing is
+                // not left over to confirm the next panel, which waits for A.
+                for (int bar = 0; bar < 8 && screen.musicAI.currentSection.activatedElements == 0; bar++)
+                {
+                    Bar();
+                    ActivateEveryElement(screen);
+                }
+                Bar();
+                Assert.False(InputHandler.tutorialAPressed);
+
+                InputHandler.ProcessInput(player, Pad(Buttons.A), Pad());
+                for (int bar = 0; bar < 16 && screen.musicAI.currentSection.activatedElements < 2; bar++)
+                {
+                    Bar();
+                    InputHandler.ProcessInput(player, Pad(Buttons.A), Pad());
+                    ActivateEveryElement(screen);
+                }
+                Assert.Equal(2, screen.musicAI.currentSection.activatedElements);
+                Bar();
+                Assert.False(InputHandler.tutorialAPressed);
+            });
+        }
+
+        /// <summary>
+        /// In sandbox mode an element of the spawn order comes in at a bar start while two lanes
+        /// are empty; with the spawn order used up, or the empty lanes taken by the incoming
+        /// section, none comes, and the bar start runs through.
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void SandboxSpawnsNothingWithoutANameOrAFreeLane(bool incomingTakesTheEmptyLanes)
+        {
+            Play(1, PlayMode.sandBox, screen =>
+            {
+                MusicAI ai = screen.musicAI;
+                JamElement filler = ai.currentLevel.elements[0];
+                JamElement[] incoming = (JamElement[])typeof(MusicAI).GetField("incomingChannelElements", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ai);
+                for (int lane = 0; lane < ai.channelElements.Length; lane++)
+                {
+                    ai.channelElements[lane] = lane < 2 ? null : filler;
+                    incoming[lane] = lane < 2 && incomingTakesTheEmptyLanes ? filler : null;
+                }
+                ai.currentSection.spawnOrder.Clear();
+                if (incomingTakesTheEmptyLanes)
+                    ai.currentSection.spawnOrder.Add(filler.name);
+
+                Task barStart = Task.Run(ai.ProcessStartOfBar);
+                Assert.True(barStart.Wait(TimeSpan.FromSeconds(10)));
+                Assert.Null(ai.channelElements[0]);
+                Assert.Null(ai.channelElements[1]);
+            });
+        }
+
+        /// <summary>
+        /// A bar widget that reaches its end at a bar start while its fade-out has already reached
+        /// zero goes back to the free pool once.
+        /// </summary>
+        [Fact]
+        public void ABarWidgetDespawnsOnce()
+        {
+            Play(1, PlayMode.casual, screen =>
+            {
+                BarWidget bar = null;
+                for (int i = 0; i < 16 && bar == null; i++)
+                {
+                    Bar();
+                    bar = GameplayScreen.jammerUI.barWidgets.FirstOrDefault(b => b.inUse && b.barCountdown == 0);
+                }
+                bar.StartDespawn();
+                bar.panelModel.alpha = 0;
+                bar.lifespan = 1;
+                MusicTimer.startOfBar = true;
+                bar.Update(new GameTime(TimeSpan.Zero, TimeSpan.FromMilliseconds(10)));
+
+                Assert.Single(GameplayScreen.jammerUI.freeBarWidgets, b => b == bar);
+            });
+        }
+
+        /// <summary>
+        /// A level's two 3-D particle effects are game components while it is played, and go with
+        /// it when it is left.
+        /// </summary>
+        [Fact]
+        public void ALevelsParticleEffectsLeaveWithIt()
+        {
+            Play(1, PlayMode.challenge, screen =>
+            {
+                Assert.Same(screen.elementFx, Assert.Single(GameThread.Game.Components.OfType<ElementActivateFx>()));
+                Assert.Same(screen.nodeFx, Assert.Single(GameThread.Game.Components.OfType<NodeActivateFx>()));
+            });
+            GameThread.Run(() => Assert.Empty(GameThread.Game.Components.OfType<ParticleSystem>()));
+        }
+
+        /// <summary>
+        /// A token's pulse restarted while it shrinks grows again and comes back to rest at scale 1.
+        /// </summary>
+        [Fact]
+        public void ATokenPulseRestartedWhileShrinkingComesToRest()
+        {
+            GameThread.Run(() =>
+            {
+                SceneGraph scene = new SceneGraph(new Renderer(GameThread.Device));
+                ProgressToken progress = new ProgressToken(scene, 10);
+                SectionToken section = new SectionToken(scene, 10);
+                foreach ((KSprite token, Action pulse, Action update) in new (KSprite, Action, Action)[] { (progress, progress.ScalePulse, progress.Update), (section, section.ScalePulse, section.Update) })
+                {
+                    pulse();
+                    for (int frame = 0; frame < 4; frame++)
+                        update();
+                    Assert.True(token.scale.X > 1 && token.scale.X < 1.2f);
+                    pulse();
+                    for (int frame = 0; frame < 20; frame++)
+                        update();
+                    Assert.Equal(Vector2.One, token.scale);
+                }
             });
         }
 

@@ -80,6 +80,23 @@ namespace Tests
             });
         }
 
+        /// <summary>The background image is stretched over the whole screen.</summary>
+        [Fact]
+        public void BackgroundFillsTheScreen()
+        {
+            GameThread.Run(() =>
+            {
+                Show(new BackgroundScreen_2());
+                GameThread.Device.Clear(Color.Red);
+                Manager.Draw(second);
+                PresentationParameters size = GameThread.Device.PresentationParameters;
+                Color[] pixels = new Color[size.BackBufferWidth * size.BackBufferHeight];
+                GameThread.Device.GetBackBufferData(pixels);
+                Assert.NotEqual(Color.Red, pixels[0]);
+                Assert.Equal(pixels[0], pixels[pixels.Length - 1]);
+            });
+        }
+
         [Theory]
         [InlineData(Buttons.DPadUp, 1, typeof(MessageBoxScreen))]
         [InlineData(Buttons.LeftThumbstickDown, 6, typeof(ControlsMenuScreen))]

@@ -99,7 +99,7 @@ namespace Jammer
             // instead of letting the screen underneath show through.
             spriteBatch.Begin(SpriteBlendMode.None);
             spriteBatch.Draw(backgroundTexture,
-                             new Vector2(0, 0),
+                             fullscreen,
                              new Color(fade, fade, fade));
             spriteBatch.End();
         }

@@ -483,6 +483,7 @@ namespace Jammer
 		public void Despawn()
 		{
 			inUse = false;
+			fadeOutInProgress = false;
 			panelModel.visible = false;
 			panelHeadModel.visible = false;
 			panelTailModel.visible = false;

@@ -246,6 +246,8 @@ namespace Jammer
                 audioManager.audioEngine.Dispose();
             }
 
+            ScreenManager.Game.Components.Remove(elementFx);
+            ScreenManager.Game.Components.Remove(nodeFx);
             content.Unload();
         }
 

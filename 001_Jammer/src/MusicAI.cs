@@ -306,7 +306,9 @@ namespace Jammer
 
         private void SpawnRandomElement(JamSection thisSection)
         {
-            // RandomBetween is called with Count as the upper bound; spawnOrder must not be empty.
+            // RandomBetween is called with Count as the upper bound, so an empty spawnOrder spawns
+            // nothing.
+            if (thisSection.spawnOrder.Count == 0) return;
             SpawnElementByName(thisSection.spawnOrder[RandomNumber.RandomBetween(0, thisSection.spawnOrder.Count)], thisSection);
         }
 
@@ -523,15 +525,15 @@ namespace Jammer
         }
 
         /// <summary>
-        /// A channel counts as available only when it is empty and not reserved. Unlike
-        /// RandomAvailableChannel, this does not look at incomingChannelElements.
+        /// A channel counts as available only when it is empty, not taken by the incoming section
+        /// and not reserved, the same test RandomAvailableChannel makes.
         /// </summary>
         private bool ChannelAvailable()
         {
             bool available = false;
             for (int i = 0; i < channelElements.Length; i++)
             {
-                if (channelElements[i] == null && !reservedChannel[i])
+                if (channelElements[i] == null && incomingChannelElements[i] == null && !reservedChannel[i])
                 {
                     available = true;
                 }
@@ -541,9 +543,8 @@ namespace Jammer
         }
 
         /// <summary>
-        /// Picks channels at random until one is free in both the current and incoming arrays. This
-        /// loops forever if ChannelAvailable was true only because of a channel that is occupied in
-        /// the incoming array.
+        /// Picks channels at random until one is free in both the current and incoming arrays, so
+        /// ChannelAvailable must be true first.
         /// </summary>
         private int RandomAvailableChannel()
         {

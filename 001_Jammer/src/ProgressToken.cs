@@ -37,6 +37,7 @@ namespace Jammer
         {
             scalePulseInProgess = true;
             scalingUp = true;
+            scalingDown = false;
         }
 
         private void ProcessScalePulse()

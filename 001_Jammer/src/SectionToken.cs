@@ -39,6 +39,7 @@ namespace Jammer
         {
             scalePulseInProgess = true;
             scalingUp = true;
+            scalingDown = false;
         }
 
         private void ProcessScalePulse()

@@ -295,11 +295,12 @@ namespace Jammer
                     break;
 
                 case "activateElement":
-                    // Completes as soon as one element in the current section is activated. No
-                    // press is consumed, so a press held over from this panel can complete the
-                    // next one.
+                    // Completes as soon as one element in the current section is activated. A
+                    // press made while playing is discarded, so that it cannot complete the next
+                    // panel.
                     if (musicAI.currentSection.activatedElements > 0)
                     {
+                        InputHandler.tutorialAPressed = false;
                         return true;
                     }
                     break;
@@ -320,6 +321,7 @@ namespace Jammer
                     // the previous activation panel counts towards this one.
                     if (musicAI.currentSection.activatedElements > 1)
                     {
+                        InputHandler.tutorialAPressed = false;
                         return true;
                     }
                     break;
