@@ -22,6 +22,36 @@ namespace Tests
             Near(new Color(100, 50, 25, 127), KColorMath.ColorMultiply(new Color(200, 100, 50, 255), 0.5f));
         }
 
+        /// <summary>Every category, the last three included, gets its pressed tint (the base colour times 1).</summary>
+        [Fact]
+        public void EveryCategoryGetsItsTintVariations()
+        {
+            SoundCategoryConstants.PopulateColorArrayWithBaseColors();
+            for (int row = 0; row < 17; row++)
+                Near(SoundCategoryConstants.colorsTint[row, 0], SoundCategoryConstants.colorsTint[row, 3]);
+        }
+
+        class LargestSample : System.Random
+        {
+            protected override double Sample() => 1 - 1e-9;
+        }
+
+        /// <summary>A whole number between min and max stays below max, even for the largest sample.</summary>
+        [Fact]
+        public void RandomWholeNumberStaysBelowMax()
+        {
+            System.Random saved = RandomNumber.random;
+            try
+            {
+                RandomNumber.random = new LargestSample();
+                Assert.Equal(4, RandomNumber.RandomBetween(0, 5));
+            }
+            finally
+            {
+                RandomNumber.random = saved;
+            }
+        }
+
         /// <summary>(Hue, Luminance, Saturation); on a tie of channels the later one's formula wins.</summary>
         [Theory]
         [InlineData(255, 0, 0, 360f, 0.5f, 1f)]

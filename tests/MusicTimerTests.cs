@@ -41,5 +41,18 @@ namespace Tests
             }
             Assert.Equal(9, bars);
         }
+
+        /// <summary>A sequence list played once from mid-bar waits for the next bar start.</summary>
+        [Fact]
+        public void SequenceListPlayedOnceMidBarWaitsForTheBar()
+        {
+            Sequence sequence = new Sequence("solo", "solo", SoundCategory.Bass, 2);
+            sequence.PlayOnce();
+            MusicTimer.startOfBar = false;
+            MusicTimer.startOf16Note = true;
+            sequence.Update(null);
+            Assert.Equal(-1, sequence.sListcounter);
+            Assert.True(sequence.playingOnce);
+        }
     }
 }

@@ -18,6 +18,19 @@ namespace Tests
             return ps;
         }
 
+        /// <summary>A patch whose colours were never set leaves its systems their own colour.</summary>
+        [Fact]
+        public void PatchWithoutColoursKeepsTheSystemsColour()
+        {
+            GameThread.Run(() =>
+            {
+                VisPatch patch = new VisPatch("plain");
+                patch.AddPartSys2D(new PsFullScreen_1(new SceneGraph(new Renderer(GameThread.Device)), 2));
+                patch.Initialize();
+                Assert.Equal(Color.White, patch.partSys2Ds[0].color);
+            });
+        }
+
         static GameTime Step(double seconds) => new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(seconds));
 
         static int Alive(ParticleSystem2D ps) => ps.particles.Length - ps.FreeParticleCount;

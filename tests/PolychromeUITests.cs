@@ -57,6 +57,57 @@ namespace Tests
         }
 
         /// <summary>
+        /// CenterOrigin puts the origin at the texture's centre in texture pixels, and the bounds,
+        /// 1.5 times the scaled texture, centred on it.
+        /// </summary>
+        [Fact]
+        public void CenterOriginCentresAScaledSprite()
+        {
+            GameThread.Run(() =>
+            {
+                KSprite sprite = new KSprite(Scene(), 3);
+                sprite.textures.diffuse = new Texture2D(GameThread.Device, 100, 60);
+                sprite.scale = new Vector2(2, 2);
+                sprite.CenterOrigin();
+                Assert.Equal(new Vector2(50, 30), sprite.origin);
+                Assert.Equal(new Rectangle(-150, -90, 300, 180), sprite.boundingRect);
+            });
+        }
+
+        /// <summary>With the 2-D camera on, as without it, a sprite that has no texture is not drawn.</summary>
+        [Fact]
+        public void CameraSkipsASpriteWithoutTexture()
+        {
+            GameThread.Run(() =>
+            {
+                Renderer renderer = new Renderer(GameThread.Device);
+                renderer.useCamera2D = true;
+                renderer.Camera2DInitialize(new kCamera2d(Vector2.Zero));
+                SceneGraph scene = new SceneGraph(renderer);
+                KSprite sprite = new KSprite(scene, 3);
+                renderer.Update(new GameTime());
+                renderer.Draw(sprite);
+                renderer.DrawScene(scene);
+            });
+        }
+
+        /// <summary>A Fade started during a FadeOut leaves the model visible at its end.</summary>
+        [Fact]
+        public void FadeAfterFadeOutKeepsTheModelVisible()
+        {
+            GameThread.Run(() =>
+            {
+                KModel model = new KModel(Scene(), 9);
+                model.alpha = 1;
+                model.FadeOut(100);
+                model.Fade(0, 1, 100);
+                model.Update(new GameTime(TimeSpan.Zero, TimeSpan.FromMilliseconds(150)));
+                Assert.True(model.visible);
+                Assert.Equal(1, model.alpha);
+            });
+        }
+
+        /// <summary>
         /// One update of 100 ms per letter (N normal, H highlighted, P pressed): held Pressed for over
         /// 300 ms the button turns StickyPressed; Highlighted discards a partial hold.
         /// </summary>

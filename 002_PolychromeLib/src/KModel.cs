@@ -54,6 +54,7 @@ public class KModel : SceneItem
         // Fade jumps alpha to value1 right away, so the model never shows the value it had before
         // the call.
         fadeInProgress = true;
+        invisAfterFade = false;
         alpha = value1;
         fadeStartingValue = value1;
         fadeChangeAmount = value2 - value1;

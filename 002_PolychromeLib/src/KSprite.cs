@@ -29,9 +29,9 @@ namespace PolychromeLib
         {
             if (textures.diffuse != null)
             {
-                // Origin is measured in scaled pixels here, unlike OriginCenterBottom.
-                origin.X = (textures.diffuse.Width * scale.X) / 2;
-                origin.Y = (textures.diffuse.Height * scale.Y) / 2;
+                // Origin is measured in unscaled texture pixels, as in OriginCenterBottom.
+                origin.X = textures.diffuse.Width / 2f;
+                origin.Y = textures.diffuse.Height / 2f;
                 // Bounds are 1.5 times the texture around the origin; a 100x60 texture at scale 1
                 // gives origin 50,30 and rect -75,-45,150,90.
                 boundingRect = new Rectangle(
@@ -39,7 +39,7 @@ namespace PolychromeLib
                     -(int)(origin.Y * 1.5),
                     (int)(textures.diffuse.Width * 1.5),
                     (int)(textures.diffuse.Height * 1.5));
-                // Scale is applied to the rectangle after the origin already included it.
+                // Scale is applied to the whole rectangle, origin offset included.
                 boundingRect.X = (int)(boundingRect.X * scale.X);
                 boundingRect.Y = (int)(boundingRect.Y * scale.Y);
                 boundingRect.Width = (int)(boundingRect.Width * scale.X);

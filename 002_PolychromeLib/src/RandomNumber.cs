@@ -19,7 +19,8 @@ namespace PolychromeLib {
         /// 2, 3 or 4.
         /// </summary>
         public static int RandomBetween(int min, int max) {//.NET Random.Next() does not include the next int
-            int result = (int)RandomBetween((float)min, (float)max);
+            // Worked in double: a sample just under 1 rounds to 1 as a float, which gave max.
+            int result = (int)(min + random.NextDouble() * (max - min));
             return result;
         }
 
@@ -28,8 +29,8 @@ namespace PolychromeLib {
         /// </summary>
         public static bool PercentChance(float percentChance) {
 
-            float r = RandomBetween(0, 100);
-            if (r <= percentChance)
+            float r = RandomBetween(0f, 100f);
+            if (r < percentChance)
                 return true;
             else
                 return false;

@@ -175,7 +175,8 @@ namespace PolychromeLib {
                 if (list[q].visible) {
                     if (list[q] is KSprite) {
                         KSprite sprite = (KSprite)list[q];
-                        spriteBatch.Draw(sprite.textures.diffuse, sprite.pos - camera2d.position, null, sprite.tint, sprite.rotation, sprite.origin, sprite.scale, SpriteEffects.None, 0.0f);
+                        if (sprite.textures.diffuse != null)
+                            spriteBatch.Draw(sprite.textures.diffuse, sprite.pos - camera2d.position, null, sprite.tint, sprite.rotation, sprite.origin, sprite.scale, SpriteEffects.None, 0.0f);
                     }
                     if (list[q] is ParticleSystem2D) {
                         ParticleSystem2D particleSystem = (ParticleSystem2D)(list[q]);
@@ -191,7 +192,10 @@ namespace PolychromeLib {
                     }
                     if (list[q] is KModel) {
                         KModel model = (KModel)(list[q]);
-                        DrawKModel(model);
+                        if (!isJammerGame)
+                            DrawKModel(model);
+                        else
+                            DrawJammerKModel(model);
                     }
                 }
             }

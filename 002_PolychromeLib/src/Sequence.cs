@@ -198,7 +198,8 @@ namespace PolychromeLib
                     }
                     if(playingOnce) sequenceList[sListcounter].PlayOnce();
                 }
-                if (playingOnce) sequenceList[sListcounter].Update(audio);
+                // As in looping, nothing plays before the first bar start.
+                if (playingOnce && sListcounter != -1) sequenceList[sListcounter].Update(audio);
             }
         }
 

@@ -111,6 +111,7 @@ namespace PolychromeLib
                     {
                         cuesPlaying[i].Dispose();
                         cuesPlaying.RemoveAt(i);
+                        i--;
                     }
 
                 }

@@ -62,9 +62,8 @@ namespace PolychromeLib
 
         public static void ComputeColorVariations()
         {
-            // Only rows 0 to 13 get variations, so rows 14 to 16 keep default colours in columns 1
-            // to 4.
-            for (int i = 0; i < 14; i++)
+            // Every row, 0 to 16, gets its variations.
+            for (int i = 0; i < 17; i++)
             {
                 // Multiplying by a float also scales alpha; e.g. (0,0,255,255) at 0.35 becomes
                 // about (0,0,89,89).

@@ -139,8 +139,9 @@ namespace PolychromeLib
         public void SelectSlice(int thisSlice)
         {
             // curSlice changes between unhighlight and highlight, so the old slice has to be
-            // released first.
+            // released first, back at its rest scale should a pulse be running.
             UnHilightSlice(curSlice);
+            slices[curSlice].scale = sliceScale;
             curSlice = thisSlice;
             HilightSlice(thisSlice);
             AimPointer(thisSlice);
@@ -178,8 +179,8 @@ namespace PolychromeLib
 
         public virtual void OnAPress()
         {
-            // The pulse acts on whatever curSlice holds when it runs, so changing the selection
-            // mid-pulse leaves the old slice scaled up.
+            // The pulse acts on whatever curSlice holds when it runs; SelectSlice puts the old
+            // slice back at its rest scale.
             scalePulsing = true;
         }
 

@@ -22,7 +22,7 @@ namespace PolychromeLib
             _name = thisName;
             // colors[0] is the background, colors[1] the main systems, colors[2] the accent
             // system.
-            colors = new Color[3];
+            colors = new Color[] { Color.Black, Color.Black, Color.Black };
         }
 
         public void Initialize()

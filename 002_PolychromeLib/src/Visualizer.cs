@@ -281,8 +281,9 @@ namespace PolychromeLib
 
         public void ChangePatch()
         {
-            // Captured before switching so the fade starts from the outgoing patch's background.
-            oldColor = patches[currentPatch].colors[0];
+            // Captured before switching so the fade starts from the background on screen.
+            oldColor = bkColor;
+            transitionTime = 0.0f;
             patches[currentPatch].DeActivate();
             // The draw can return the current patch; it is then deactivated and reactivated with
             // new colours.
