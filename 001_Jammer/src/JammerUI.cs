@@ -462,7 +462,8 @@ namespace Jammer
 		
 		private void CheckSustainingNodesModels()
 		{
-			for (int s = 0; s < currentlySustainingNodeModels.Count; s++)
+			// Runs from the end, so an entry removed below does not make the next one skipped.
+			for (int s = currentlySustainingNodeModels.Count - 1; s >= 0; s--)
 			{
 				SustainingNodeModel thisSustainingNodeModel = currentlySustainingNodeModels[s];
 				if (!players[thisSustainingNodeModel.playerID].sustainingNodes[thisSustainingNodeModel.nodeModel.slot])
@@ -656,7 +657,8 @@ namespace Jammer
 			
 			if (players[playerID].currentBarWidget != null)
 			{
-				for (int n = 0; n < players[playerID].currentBarWidget.nodeModels.Count; n++)
+				// Runs from the end, as NodeActivated removes the hit node from this list.
+				for (int n = players[playerID].currentBarWidget.nodeModels.Count - 1; n >= 0; n--)
 				{
 					NodeModel node = players[playerID].currentBarWidget.nodeModels[n];
 					// The hit window is symmetric: position.Y + lag must lie strictly between -2.3
@@ -776,8 +778,8 @@ namespace Jammer
 		}
 		
 		/// <summary>
-		/// When the pool is empty, the fallback model is built without the sustain flag that the
-		/// pooled sustain models carry.
+		/// When the pool is empty, the fallback model is built as a sustain model, like the pooled
+		/// ones.
 		/// </summary>
 		public NodeModel GetNodeSustainModel()
 		{
@@ -788,7 +790,7 @@ namespace Jammer
 			}
 			else
 			{
-				NodeModel newNodeModel = new NodeModel(sceneGraph, game.content);
+				NodeModel newNodeModel = new NodeModel(sceneGraph, game.content, true);
 				return newNodeModel;
 			}
 		}

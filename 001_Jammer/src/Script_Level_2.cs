@@ -756,7 +756,7 @@ namespace Jammer
             level.sections[4].requiresXNumberOfActivatedElements = true;
             level.sections[4].activatedElementsRequired = 1;
             // Section 4 ends on a single activation, with bass_3 as its only spawn.
-            level.sections[4].backingTracks = new System.Collections.Generic.List<string> { "beat_1", "tomFill_1" };
+            level.sections[4].backingTracks = new System.Collections.Generic.List<string> { "beat_1", "tomFill" };
             level.sections[4].initialSpawnElements = new System.Collections.Generic.List<string> { "bass_3" };
             level.sections[4].spawnOrder = new System.Collections.Generic.List<string> { };
             level.AddSection();

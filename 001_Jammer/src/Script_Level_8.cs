@@ -165,7 +165,7 @@ namespace Jammer
             t = new JamElement("hiHat_1", 1, SoundCategory.HiHat);
 
             t.AddNode(1, 0);    t.AddNode(0, 2);    t.AddNode(0, 3);    t.AddNode(1, 4);     t.AddNode(0, 6);     t.AddNode(0, 7);       
-            t.AddNode(1, 8);    t.AddNode(0, 1);    t.AddNode(0, 11);   t.AddNode(1, 12);    t.AddNode(0, 14);    t.AddNode(0, 15);     
+            t.AddNode(1, 8);    t.AddNode(0, 10);   t.AddNode(0, 11);   t.AddNode(1, 12);    t.AddNode(0, 14);    t.AddNode(0, 15);     
 
             t.DetermineNodesRequired();
             tempLevel.AddElement(t);

@@ -789,7 +789,7 @@ namespace Jammer
             // F 
             //----
             JamSection sectionO = new JamSection();
-            sectionO._name = "E";
+            sectionO._name = "F";
             // The last section depends only on a bar count of 8 and sets no activated-element
             // requirement.
             sectionO.requiresXNumberOfBarsCompleted = true;
