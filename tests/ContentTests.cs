@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The blank placeholders of 001_Jammer/Content, loaded and drawn as the game loads and draws them.
+    /// The blank placeholders of Jammer/Content, loaded and drawn as the game loads and draws them.
     /// </summary>
     public class ContentTests
     {
