@@ -68,7 +68,7 @@ namespace Tests
                 Show(new MainMenuScreen());
                 Manager.AddScreen(new CreditsMenuScreen());
                 GameScreen[] old = Manager.GetScreens();
-                GameScreen background = new BackgroundScreen_2(), menu = new MainMenuScreen();
+                GameScreen background = new BackgroundScreen(), menu = new MainMenuScreen();
 
                 LoadingScreen.Load(Manager, true, background, menu);
                 Assert.All(old, screen => Assert.True(screen.IsExiting));
@@ -86,7 +86,7 @@ namespace Tests
         {
             GameThread.Run(() =>
             {
-                Show(new BackgroundScreen_2());
+                Show(new BackgroundScreen());
                 GameThread.Device.Clear(Color.Red);
                 Manager.Draw(second);
                 PresentationParameters size = GameThread.Device.PresentationParameters;

@@ -69,7 +69,7 @@ namespace Jammer
 
 		void QuitGameMenuEntrySelected(object sender, EventArgs e)
 		{
-            LoadingScreen.Load(ScreenManager, false, new BackgroundScreen_2(), new MainMenuScreen());
+            LoadingScreen.Load(ScreenManager, false, new BackgroundScreen(), new MainMenuScreen());
 		}
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace Jammer
         /// </summary>
         protected override void OnCancel()
         {
-            LoadingScreen.Load(ScreenManager, false, new BackgroundScreen_2(), new MainMenuScreen());
+            LoadingScreen.Load(ScreenManager, false, new BackgroundScreen(), new MainMenuScreen());
         }
 
         /// <summary>

@@ -37,12 +37,12 @@ namespace Jammer
 
         void QuitGameMenuEntrySelected(object sender, EventArgs e)
         {
-            LoadingScreen.Load(ScreenManager, false, new BackgroundScreen_2(), new MainMenuScreen());
+            LoadingScreen.Load(ScreenManager, false, new BackgroundScreen(), new MainMenuScreen());
         }
 
         protected override void OnCancel()
         {
-            LoadingScreen.Load(ScreenManager, false, new BackgroundScreen_2(), new MainMenuScreen());
+            LoadingScreen.Load(ScreenManager, false, new BackgroundScreen(), new MainMenuScreen());
         }
 
         private void ReplayTrackEntrySelected(object sender, EventArgs e)

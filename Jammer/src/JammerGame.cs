@@ -41,7 +41,7 @@ namespace Jammer
             Components.Add(gamerServicesComponent);
 
             // Activate the first screens.
-            screenManager.AddScreen(new BackgroundScreen_2());
+            screenManager.AddScreen(new BackgroundScreen());
             // Added after the background so the press-start screen draws on top of it.
             screenManager.AddScreen(new PressStartScreen());
         }

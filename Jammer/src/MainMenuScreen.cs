@@ -55,7 +55,7 @@ namespace Jammer
 
         void HowToPlayMenuEntrySelected(object sender, EventArgs e)
         {
-            ScreenManager.AddScreen(new HowToPlayScreen_1());
+            ScreenManager.AddScreen(new HowToPlayScreen());
         }
 
         void ControlsMenuEntrySelected(object sender, EventArgs e)

@@ -74,7 +74,7 @@ namespace Jammer
             Options.musicVolume = unPausedVolume;
             game.audioManager.SetMusicVolume(Options.musicVolume);
 
-            LoadingScreen.Load(ScreenManager, false, new BackgroundScreen_2(), new MainMenuScreen());
+            LoadingScreen.Load(ScreenManager, false, new BackgroundScreen(), new MainMenuScreen());
         }
 
         protected override void OnCancel()

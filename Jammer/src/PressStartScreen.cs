@@ -39,7 +39,7 @@ namespace Jammer
         {
             // The load is requested before the controller scan. The pad state is read in the same
             // call that handles the selection.
-            LoadingScreen.Load(ScreenManager, true, new BackgroundScreen_2(), new MainMenuScreen());
+            LoadingScreen.Load(ScreenManager, true, new BackgroundScreen(), new MainMenuScreen());
       
             // If no pad shows Start, A or Back, this stays at player one.
             PlayerIndex playerIndex = PlayerIndex.One;

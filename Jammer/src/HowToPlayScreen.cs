@@ -8,14 +8,14 @@ namespace Jammer
     /// <summary>
     /// Full-screen controls image that closes when B is pressed.
     /// </summary>
-    class HowToPlayScreen_1 : GameScreen
+    class HowToPlayScreen : GameScreen
     {
         ContentManager content;
         Texture2D controlsTexture;
 
         public GamePadState currentState;
 
-        public HowToPlayScreen_1()
+        public HowToPlayScreen()
         {
             TransitionOnTime = System.TimeSpan.FromSeconds(0.5);
             TransitionOffTime = System.TimeSpan.FromSeconds(0.5);

@@ -14,7 +14,7 @@ namespace Jammer
     /// It draws a background image that remains fixed in place regardless
     /// of whatever transitions the screens on top of it may be doing.
     /// </summary>
-    class BackgroundScreen_2 : GameScreen
+    class BackgroundScreen : GameScreen
     {
         #region Fields
 
@@ -29,7 +29,7 @@ namespace Jammer
         /// <summary>
         /// Constructor.
         /// </summary>
-        public BackgroundScreen_2()
+        public BackgroundScreen()
         {
             // On and off transitions take 0.5 s each, and TransitionAlpha in Draw follows this
             // timing.
