@@ -23,459 +23,459 @@ namespace Jammer
 			// Every element follows the same order: construct it, add all of its nodes, call
 			// DetermineNodesRequired after the last node, then add it to the level. Any node added
 			// after DetermineNodesRequired comes after that call.
-			Jammer.JamElement newElement0 = new Jammer.JamElement("kick_1", (int)1, PolychromeLib.SoundCategory.Kick);
-	newElement0.AddNode((int)1,(float)0);
-	newElement0.DetermineNodesRequired();	
+			Jammer.JamElement kick_1 = new Jammer.JamElement("kick_1", (int)1, PolychromeLib.SoundCategory.Kick);
+	kick_1.AddNode((int)1,(float)0);
+	kick_1.DetermineNodesRequired();	
 	
-	level.AddElement(newElement0);	
+	level.AddElement(kick_1);	
 	
-			Jammer.JamElement newElement1 = new Jammer.JamElement("snare_1", (int)1, PolychromeLib.SoundCategory.Snare);
-	newElement1.AddNode((int)1,(float)0);
-	newElement1.DetermineNodesRequired();	
+			Jammer.JamElement snare_1 = new Jammer.JamElement("snare_1", (int)1, PolychromeLib.SoundCategory.Snare);
+	snare_1.AddNode((int)1,(float)0);
+	snare_1.DetermineNodesRequired();	
 	
-	level.AddElement(newElement1);	
+	level.AddElement(snare_1);	
 	
-			Jammer.JamElement newElement2 = new Jammer.JamElement("cymbals_1", (int)2, PolychromeLib.SoundCategory.Synth2);
+			Jammer.JamElement cymbals_1 = new Jammer.JamElement("cymbals_1", (int)2, PolychromeLib.SoundCategory.Synth2);
 	// The two-argument AddNode calls and the calls whose third argument is 2 repeat one offset
 	// pattern (0, 6, 8 to 12). The second group also adds 13 and 14.
-	newElement2.AddNode(2, (float)0);
-	newElement2.AddNode(1, (float)6);
-	newElement2.AddNode(1, (float)8);
-	newElement2.AddNode(1, (float)9);
-	newElement2.AddNode(1, (float)10);
-	newElement2.AddNode(1, (float)11);
-	newElement2.AddNode(1, (float)12);
-	newElement2.AddNode(2, (float)0, 2);
-	newElement2.AddNode(1, (float)6, 2);
-	newElement2.AddNode(1, (float)8, 2);
-	newElement2.AddNode(1, (float)9, 2);
-	newElement2.AddNode(1, (float)10, 2);
-	newElement2.AddNode(1, (float)11, 2);
-	newElement2.AddNode(1, (float)12, 2);
-	newElement2.AddNode(1, (float)13, 2);
-	newElement2.AddNode(1, (float)14, 2);
-	newElement2.DetermineNodesRequired();	
+	cymbals_1.AddNode(2, (float)0);
+	cymbals_1.AddNode(1, (float)6);
+	cymbals_1.AddNode(1, (float)8);
+	cymbals_1.AddNode(1, (float)9);
+	cymbals_1.AddNode(1, (float)10);
+	cymbals_1.AddNode(1, (float)11);
+	cymbals_1.AddNode(1, (float)12);
+	cymbals_1.AddNode(2, (float)0, 2);
+	cymbals_1.AddNode(1, (float)6, 2);
+	cymbals_1.AddNode(1, (float)8, 2);
+	cymbals_1.AddNode(1, (float)9, 2);
+	cymbals_1.AddNode(1, (float)10, 2);
+	cymbals_1.AddNode(1, (float)11, 2);
+	cymbals_1.AddNode(1, (float)12, 2);
+	cymbals_1.AddNode(1, (float)13, 2);
+	cymbals_1.AddNode(1, (float)14, 2);
+	cymbals_1.DetermineNodesRequired();	
 	
-	level.AddElement(newElement2);	
+	level.AddElement(cymbals_1);	
 	
-			Jammer.JamElement newElement3 = new Jammer.JamElement("shaker_1", (int)1, PolychromeLib.SoundCategory.Snare);
-	newElement3.AddNode((int)1,(float)0);
-	newElement3.DetermineNodesRequired();	
+			Jammer.JamElement shaker_1 = new Jammer.JamElement("shaker_1", (int)1, PolychromeLib.SoundCategory.Snare);
+	shaker_1.AddNode((int)1,(float)0);
+	shaker_1.DetermineNodesRequired();	
 	
-	level.AddElement(newElement3);	
+	level.AddElement(shaker_1);	
 	
-			Jammer.JamElement newElement4 = new Jammer.JamElement("blocks_1", (int)1, PolychromeLib.SoundCategory.Snare);
-	newElement4.AddNode((int)2,(float)2);
-	newElement4.AddNode((int)2,(float)3);
-	newElement4.DetermineNodesRequired();	
+			Jammer.JamElement blocks_1 = new Jammer.JamElement("blocks_1", (int)1, PolychromeLib.SoundCategory.Snare);
+	blocks_1.AddNode((int)2,(float)2);
+	blocks_1.AddNode((int)2,(float)3);
+	blocks_1.DetermineNodesRequired();	
 	
-	level.AddElement(newElement4);	
+	level.AddElement(blocks_1);	
 	
-			Jammer.JamElement newElement5 = new Jammer.JamElement("blocks_2", (int)1, PolychromeLib.SoundCategory.Snare);
-	newElement5.AddNode((int)2,(float)0);
-	newElement5.AddNode((int)2,(float)1);
-	newElement5.AddNode((int)2,(float)3);
-	newElement5.AddNode((int)2,(float)4);
-	newElement5.AddNode((int)2,(float)5);
-	newElement5.AddNode(1,(float)7);
-	newElement5.AddNode(1,(float)8);
-	newElement5.AddNode(1,(float)9);
-	newElement5.AddNode(1,(float)11);
-	newElement5.AddNode(1,(float)12);
-	newElement5.AddNode(1,(float)13);
-	newElement5.AddNode((int)2,(float)15);
-	newElement5.DetermineNodesRequired();	
+			Jammer.JamElement blocks_2 = new Jammer.JamElement("blocks_2", (int)1, PolychromeLib.SoundCategory.Snare);
+	blocks_2.AddNode((int)2,(float)0);
+	blocks_2.AddNode((int)2,(float)1);
+	blocks_2.AddNode((int)2,(float)3);
+	blocks_2.AddNode((int)2,(float)4);
+	blocks_2.AddNode((int)2,(float)5);
+	blocks_2.AddNode(1,(float)7);
+	blocks_2.AddNode(1,(float)8);
+	blocks_2.AddNode(1,(float)9);
+	blocks_2.AddNode(1,(float)11);
+	blocks_2.AddNode(1,(float)12);
+	blocks_2.AddNode(1,(float)13);
+	blocks_2.AddNode((int)2,(float)15);
+	blocks_2.DetermineNodesRequired();	
 	
-	level.AddElement(newElement5);	
+	level.AddElement(blocks_2);	
 	
-			Jammer.JamElement newElement6 = new Jammer.JamElement("blocks_3", (int)1, PolychromeLib.SoundCategory.Snare);
-	newElement6.AddNode((int)2,(float)2);
-	newElement6.AddNode((int)2,(float)4);
-	newElement6.AddNode((int)2,(float)5);
-	newElement6.DetermineNodesRequired();	
+			Jammer.JamElement blocks_3 = new Jammer.JamElement("blocks_3", (int)1, PolychromeLib.SoundCategory.Snare);
+	blocks_3.AddNode((int)2,(float)2);
+	blocks_3.AddNode((int)2,(float)4);
+	blocks_3.AddNode((int)2,(float)5);
+	blocks_3.DetermineNodesRequired();	
 	
-	level.AddElement(newElement6);	
+	level.AddElement(blocks_3);	
 	
-			Jammer.JamElement newElement7 = new Jammer.JamElement("blocks_4", (int)2, PolychromeLib.SoundCategory.Snare);
-	newElement7.AddNode((int)2,(float)2);
-	newElement7.AddNode((int)2,(float)4);
-	newElement7.AddNode((int)2,(float)5);
-	newElement7.AddNode(1,(float)7);
-	newElement7.AddNode(1,(float)8);
-	newElement7.AddNode(1,(float)9);
-	newElement7.AddNode(1,(float)11);
-	newElement7.AddNode(1,(float)12);
-	newElement7.DetermineNodesRequired();	
+			Jammer.JamElement blocks_4 = new Jammer.JamElement("blocks_4", (int)2, PolychromeLib.SoundCategory.Snare);
+	blocks_4.AddNode((int)2,(float)2);
+	blocks_4.AddNode((int)2,(float)4);
+	blocks_4.AddNode((int)2,(float)5);
+	blocks_4.AddNode(1,(float)7);
+	blocks_4.AddNode(1,(float)8);
+	blocks_4.AddNode(1,(float)9);
+	blocks_4.AddNode(1,(float)11);
+	blocks_4.AddNode(1,(float)12);
+	blocks_4.DetermineNodesRequired();	
 	
-	level.AddElement(newElement7);	
+	level.AddElement(blocks_4);	
 	
-			Jammer.JamElement newElement8 = new Jammer.JamElement("bellRide", (int)1, PolychromeLib.SoundCategory.Snare);
-	newElement8.AddNode((int)1,(float)0);
-	newElement8.AddNode((int)1,(float)2);
-	newElement8.AddNode((int)1,(float)4);
-	newElement8.AddNode((int)1,(float)6);
-	newElement8.AddNode((int)1,(float)8);
-	newElement8.AddNode((int)1,(float)11);
-	newElement8.AddNode((int)1,(float)13);
-	newElement8.AddNode((int)1,(float)14);
-	newElement8.DetermineNodesRequired();	
+			Jammer.JamElement bellRide = new Jammer.JamElement("bellRide", (int)1, PolychromeLib.SoundCategory.Snare);
+	bellRide.AddNode((int)1,(float)0);
+	bellRide.AddNode((int)1,(float)2);
+	bellRide.AddNode((int)1,(float)4);
+	bellRide.AddNode((int)1,(float)6);
+	bellRide.AddNode((int)1,(float)8);
+	bellRide.AddNode((int)1,(float)11);
+	bellRide.AddNode((int)1,(float)13);
+	bellRide.AddNode((int)1,(float)14);
+	bellRide.DetermineNodesRequired();	
 	
-	level.AddElement(newElement8);	
+	level.AddElement(bellRide);	
 	
-			Jammer.JamElement newElement9 = new Jammer.JamElement("bellish_1", (int)1, PolychromeLib.SoundCategory.Snare);
-	newElement9.AddNode((int)1,(float)2);
-	newElement9.AddNode((int)1,(float)6);
-	newElement9.AddNode((int)1,(float)10);
-	newElement9.AddNode((int)1,(float)12);
-	newElement9.AddNode((int)1,(float)13);
-	newElement9.DetermineNodesRequired();	
+			Jammer.JamElement bellish_1 = new Jammer.JamElement("bellish_1", (int)1, PolychromeLib.SoundCategory.Snare);
+	bellish_1.AddNode((int)1,(float)2);
+	bellish_1.AddNode((int)1,(float)6);
+	bellish_1.AddNode((int)1,(float)10);
+	bellish_1.AddNode((int)1,(float)12);
+	bellish_1.AddNode((int)1,(float)13);
+	bellish_1.DetermineNodesRequired();	
 	
-	level.AddElement(newElement9);	
+	level.AddElement(bellish_1);	
 	
-			Jammer.JamElement newElement10 = new Jammer.JamElement("bellish_2", (int)1, PolychromeLib.SoundCategory.Snare);
-	newElement10.AddNode((int)1,(float)2);
-	newElement10.AddNode((int)1,(float)6);
-	newElement10.AddNode((int)1,(float)10);
-	newElement10.AddNode((int)1,(float)14);
-	newElement10.DetermineNodesRequired();	
+			Jammer.JamElement bellish_2 = new Jammer.JamElement("bellish_2", (int)1, PolychromeLib.SoundCategory.Snare);
+	bellish_2.AddNode((int)1,(float)2);
+	bellish_2.AddNode((int)1,(float)6);
+	bellish_2.AddNode((int)1,(float)10);
+	bellish_2.AddNode((int)1,(float)14);
+	bellish_2.DetermineNodesRequired();	
 	
-	level.AddElement(newElement10);	
+	level.AddElement(bellish_2);	
 	
 			// Nodes are added out of offset order here (4 and 12 come last). This script never
 			// relies on insertion order being sorted.
-			Jammer.JamElement newElement11 = new Jammer.JamElement("beat_1", (int)2, PolychromeLib.SoundCategory.Lead);
-	newElement11.AddNode(0,(float)0);
-	newElement11.AddNode(0,(float)6);
-	newElement11.AddNode(0,(float)10);
-	newElement11.AddNode(0,(float)11);
-	newElement11.AddNode(0, (float)0, 2);
-	newElement11.AddNode(0, (float)6, 2);
-	newElement11.AddNode(0, (float)10, 2);
-	newElement11.AddNode(0, (float)11, 2);
-	newElement11.AddNode((int)2,(float)4);
-	newElement11.AddNode((int)2,(float)12);
-	newElement11.AddNode((int)2, (float)4, 2);
-	newElement11.AddNode((int)2, (float)12, 2);
-	newElement11.DetermineNodesRequired();	
+			Jammer.JamElement beat_1 = new Jammer.JamElement("beat_1", (int)2, PolychromeLib.SoundCategory.Lead);
+	beat_1.AddNode(0,(float)0);
+	beat_1.AddNode(0,(float)6);
+	beat_1.AddNode(0,(float)10);
+	beat_1.AddNode(0,(float)11);
+	beat_1.AddNode(0, (float)0, 2);
+	beat_1.AddNode(0, (float)6, 2);
+	beat_1.AddNode(0, (float)10, 2);
+	beat_1.AddNode(0, (float)11, 2);
+	beat_1.AddNode((int)2,(float)4);
+	beat_1.AddNode((int)2,(float)12);
+	beat_1.AddNode((int)2, (float)4, 2);
+	beat_1.AddNode((int)2, (float)12, 2);
+	beat_1.DetermineNodesRequired();	
 	
-	level.AddElement(newElement11);	
+	level.AddElement(beat_1);	
 	
 			// Shares "beat_1" as its second argument, as synth_1_section_2 does with synth_1. Its
 			// nodes are beat_1's nodes without offsets 10 and 11, so a change to beat_1's pattern
 			// may need to be repeated here.
-			Jammer.JamElement newElement12 = new Jammer.JamElement("beat_1_section_2", "beat_1", (int)2, PolychromeLib.SoundCategory.Lead);
-	newElement12.AddNode(0,(float)0);
-	newElement12.AddNode(0,(float)6);
-	newElement12.AddNode(0, (float)0, 2);
-	newElement12.AddNode(0, (float)6, 2);
-	newElement12.AddNode((int)2,(float)4);
-	newElement12.AddNode((int)2,(float)12);
-	newElement12.AddNode((int)2, (float)4, 2);
-	newElement12.AddNode((int)2, (float)12, 2);
-	newElement12.DetermineNodesRequired();	
+			Jammer.JamElement beat_1_section_2 = new Jammer.JamElement("beat_1_section_2", "beat_1", (int)2, PolychromeLib.SoundCategory.Lead);
+	beat_1_section_2.AddNode(0,(float)0);
+	beat_1_section_2.AddNode(0,(float)6);
+	beat_1_section_2.AddNode(0, (float)0, 2);
+	beat_1_section_2.AddNode(0, (float)6, 2);
+	beat_1_section_2.AddNode((int)2,(float)4);
+	beat_1_section_2.AddNode((int)2,(float)12);
+	beat_1_section_2.AddNode((int)2, (float)4, 2);
+	beat_1_section_2.AddNode((int)2, (float)12, 2);
+	beat_1_section_2.DetermineNodesRequired();	
 	// Blocking fields are set after DetermineNodesRequired and before AddElement. "beatIntro" is
 	// referred to by name, and that element is added after this one.
-	newElement12.blocker = true;
-	newElement12.blockedElements.Add("beatIntro");
-	level.AddElement(newElement12);	
+	beat_1_section_2.blocker = true;
+	beat_1_section_2.blockedElements.Add("beatIntro");
+	level.AddElement(beat_1_section_2);	
 	
-			Jammer.JamElement newElement13 = new Jammer.JamElement("beatIntro", (int)1, PolychromeLib.SoundCategory.Lead);
-	newElement13.AddNode((int)1,(float)0);
-	newElement13.DetermineNodesRequired();	
+			Jammer.JamElement beatIntro = new Jammer.JamElement("beatIntro", (int)1, PolychromeLib.SoundCategory.Lead);
+	beatIntro.AddNode((int)1,(float)0);
+	beatIntro.DetermineNodesRequired();	
 	
-	level.AddElement(newElement13);	
+	level.AddElement(beatIntro);	
 	
-			Jammer.JamElement newElement14 = new Jammer.JamElement("bass_1", (int)1, PolychromeLib.SoundCategory.Bass2);
-	newElement14.AddNode((int)1,(float)0);
-	newElement14.AddNode((int)1,(float)2);
-	newElement14.AddNode((int)1,(float)3);
-	newElement14.AddNode((int)1,(float)4);
-	newElement14.AddNode((int)1,(float)5);
-	newElement14.AddNode((int)1,(float)7);
-	newElement14.DetermineNodesRequired();	
+			Jammer.JamElement bass_1 = new Jammer.JamElement("bass_1", (int)1, PolychromeLib.SoundCategory.Bass2);
+	bass_1.AddNode((int)1,(float)0);
+	bass_1.AddNode((int)1,(float)2);
+	bass_1.AddNode((int)1,(float)3);
+	bass_1.AddNode((int)1,(float)4);
+	bass_1.AddNode((int)1,(float)5);
+	bass_1.AddNode((int)1,(float)7);
+	bass_1.DetermineNodesRequired();	
 	
-	level.AddElement(newElement14);	
+	level.AddElement(bass_1);	
 	
-			Jammer.JamElement newElement15 = new Jammer.JamElement("bass_2", (int)1, PolychromeLib.SoundCategory.Bass2);
-	newElement15.AddNode((int)1,(float)0);
-	newElement15.AddNode((int)1,(float)2);
-	newElement15.AddNode((int)1,(float)4);
-	newElement15.AddNode((int)1,(float)6);
-	newElement15.AddNode((int)1,(float)8);
-	newElement15.AddNode((int)1,(float)10);
-	newElement15.AddNode((int)1,(float)12);
-	newElement15.AddNode((int)1,(float)14);
-	newElement15.DetermineNodesRequired();	
+			Jammer.JamElement bass_2 = new Jammer.JamElement("bass_2", (int)1, PolychromeLib.SoundCategory.Bass2);
+	bass_2.AddNode((int)1,(float)0);
+	bass_2.AddNode((int)1,(float)2);
+	bass_2.AddNode((int)1,(float)4);
+	bass_2.AddNode((int)1,(float)6);
+	bass_2.AddNode((int)1,(float)8);
+	bass_2.AddNode((int)1,(float)10);
+	bass_2.AddNode((int)1,(float)12);
+	bass_2.AddNode((int)1,(float)14);
+	bass_2.DetermineNodesRequired();	
 	
-	level.AddElement(newElement15);	
+	level.AddElement(bass_2);	
 	
-			Jammer.JamElement newElement16 = new Jammer.JamElement("bass_3", (int)4, PolychromeLib.SoundCategory.Bass2);
+			Jammer.JamElement bass_3 = new Jammer.JamElement("bass_3", (int)4, PolychromeLib.SoundCategory.Bass2);
 	// The sequence list has four entries, matching the count of 4 given to the constructor. The
 	// "Pad" comments below group nodes by the third AddNode argument, and the two-argument calls
 	// form the first group.
-	newElement16.BuildSequenceList("bass_3a", "x", "bass_3b", "x");
-	newElement16.AddNode(3, (float)0);
-	newElement16.AddNode(2,(float)3);
-	newElement16.AddNode(1,(float)6);
-	newElement16.AddNode(1,(float)10);
-	newElement16.AddNode(1,(float)12);
-	newElement16.AddNode(1,(float)14);
+	bass_3.BuildSequenceList("bass_3a", "x", "bass_3b", "x");
+	bass_3.AddNode(3, (float)0);
+	bass_3.AddNode(2,(float)3);
+	bass_3.AddNode(1,(float)6);
+	bass_3.AddNode(1,(float)10);
+	bass_3.AddNode(1,(float)12);
+	bass_3.AddNode(1,(float)14);
 	//Second Pad
-	newElement16.AddNode(3, (float)0, 2);
-	newElement16.AddNode(2,(float)3, 2);
-	newElement16.AddNode(1,(float)6, 2);
-	newElement16.AddNode(1,(float)10, 2);
-	newElement16.AddNode(1,(float)12, 2);
-	newElement16.AddNode(1,(float)14, 2);
+	bass_3.AddNode(3, (float)0, 2);
+	bass_3.AddNode(2,(float)3, 2);
+	bass_3.AddNode(1,(float)6, 2);
+	bass_3.AddNode(1,(float)10, 2);
+	bass_3.AddNode(1,(float)12, 2);
+	bass_3.AddNode(1,(float)14, 2);
 	//Third Pad
-	newElement16.AddNode(1, (float)0, 3);
-	newElement16.AddNode(2,(float)3, 3);
-	newElement16.AddNode(3,(float)6, 3);
-	newElement16.AddNode(3,(float)10, 3);
-	newElement16.AddNode(3,(float)12, 3);
-	newElement16.AddNode(3,(float)14, 3);
+	bass_3.AddNode(1, (float)0, 3);
+	bass_3.AddNode(2,(float)3, 3);
+	bass_3.AddNode(3,(float)6, 3);
+	bass_3.AddNode(3,(float)10, 3);
+	bass_3.AddNode(3,(float)12, 3);
+	bass_3.AddNode(3,(float)14, 3);
 	//Fourth Pad
-	newElement16.AddNode(1, (float)0, 4);
-	newElement16.AddNode(2,(float)3, 4);
-	newElement16.AddNode(3,(float)6, 4);
-	newElement16.AddNode(3,(float)10, 4);
-	newElement16.AddNode(3,(float)12, 4);
-	newElement16.DetermineNodesRequired();	
+	bass_3.AddNode(1, (float)0, 4);
+	bass_3.AddNode(2,(float)3, 4);
+	bass_3.AddNode(3,(float)6, 4);
+	bass_3.AddNode(3,(float)10, 4);
+	bass_3.AddNode(3,(float)12, 4);
+	bass_3.DetermineNodesRequired();	
 	
-	level.AddElement(newElement16);	
+	level.AddElement(bass_3);	
 			// Same four-entry sequence layout as bass_3. Every node sits at offset 2, 3, 4, 6 or
 			// 7, and the fourth group leaves out offset 3.
-			Jammer.JamElement newElement17 = new Jammer.JamElement("bass_4", (int)4, PolychromeLib.SoundCategory.Bass2);
-	newElement17.BuildSequenceList("bass_4a", "x", "bass_4b", "x");
-	newElement17.AddNode(3, (float)2);
-	newElement17.AddNode(3,(float)3);
-	newElement17.AddNode(3,(float)4);
-	newElement17.AddNode(3,(float)6);
-	newElement17.AddNode(3,(float)7);
+			Jammer.JamElement bass_4 = new Jammer.JamElement("bass_4", (int)4, PolychromeLib.SoundCategory.Bass2);
+	bass_4.BuildSequenceList("bass_4a", "x", "bass_4b", "x");
+	bass_4.AddNode(3, (float)2);
+	bass_4.AddNode(3,(float)3);
+	bass_4.AddNode(3,(float)4);
+	bass_4.AddNode(3,(float)6);
+	bass_4.AddNode(3,(float)7);
 	//Second Pad
-	newElement17.AddNode(2, (float)2, 2);
-	newElement17.AddNode(2,(float)3, 2);
-	newElement17.AddNode(2,(float)4, 2);
-	newElement17.AddNode(2, (float)6, 2);
-	newElement17.AddNode(2, (float)7, 2);
+	bass_4.AddNode(2, (float)2, 2);
+	bass_4.AddNode(2,(float)3, 2);
+	bass_4.AddNode(2,(float)4, 2);
+	bass_4.AddNode(2, (float)6, 2);
+	bass_4.AddNode(2, (float)7, 2);
 	//Third Pad
-	newElement17.AddNode(3, (float)2, 3);
-	newElement17.AddNode(3,(float)3, 3);
-	newElement17.AddNode(3,(float)4, 3);
-	newElement17.AddNode(3, (float)6, 3);
-	newElement17.AddNode(3, (float)7, 3);
+	bass_4.AddNode(3, (float)2, 3);
+	bass_4.AddNode(3,(float)3, 3);
+	bass_4.AddNode(3,(float)4, 3);
+	bass_4.AddNode(3, (float)6, 3);
+	bass_4.AddNode(3, (float)7, 3);
 	//Fourth Pad
-	newElement17.AddNode(2, (float)2, 4);
-	newElement17.AddNode(2,(float)4, 4);
-	newElement17.AddNode(2, (float)6, 4);
-	newElement17.AddNode(2, (float)7, 4);
+	bass_4.AddNode(2, (float)2, 4);
+	bass_4.AddNode(2,(float)4, 4);
+	bass_4.AddNode(2, (float)6, 4);
+	bass_4.AddNode(2, (float)7, 4);
 	// This is the only element that passes a value to DetermineNodesRequired. All the others use
 	// the parameterless form.
-	newElement17.DetermineNodesRequired(.5f);	
+	bass_4.DetermineNodesRequired(.5f);	
 	
-	level.AddElement(newElement17);	
+	level.AddElement(bass_4);	
 	
-			Jammer.JamElement newElement18 = new Jammer.JamElement("synth_1", (int)2, PolychromeLib.SoundCategory.FX1);
+			Jammer.JamElement synth_1 = new Jammer.JamElement("synth_1", (int)2, PolychromeLib.SoundCategory.FX1);
 	// AddSustainNode takes the length and sustainBars 0 after AddNode's arguments: (a, offset, length, 0)
-	// for the first group and (a, offset, group, length, 0) otherwise. Compare line 263 with line 258.
-	newElement18.AddSustainNode(2, (float)0, 5, 0);
-	newElement18.AddNode(1,(float)8);
-	newElement18.AddNode(1,(float)10);
-	newElement18.AddNode(1,(float)12);
-	newElement18.AddNode(1,(float)14);
-	newElement18.AddSustainNode(2, (float)0, 2, 5, 0);
-	newElement18.AddNode(1, (float)8, 2);
-	newElement18.AddNode(1, (float)9, 2);
-	newElement18.AddNode(1, (float)11, 2);
-	newElement18.AddNode(1, (float)13, 2);
-	newElement18.AddNode(1, (float)14, 2);
-	newElement18.DetermineNodesRequired();	
+	// for the first group and (a, offset, group, length, 0) otherwise.
+	synth_1.AddSustainNode(2, (float)0, 5, 0);
+	synth_1.AddNode(1,(float)8);
+	synth_1.AddNode(1,(float)10);
+	synth_1.AddNode(1,(float)12);
+	synth_1.AddNode(1,(float)14);
+	synth_1.AddSustainNode(2, (float)0, 2, 5, 0);
+	synth_1.AddNode(1, (float)8, 2);
+	synth_1.AddNode(1, (float)9, 2);
+	synth_1.AddNode(1, (float)11, 2);
+	synth_1.AddNode(1, (float)13, 2);
+	synth_1.AddNode(1, (float)14, 2);
+	synth_1.DetermineNodesRequired();	
 	
-	level.AddElement(newElement18);	
+	level.AddElement(synth_1);	
 	
 			// The nodes are identical to synth_1's. This element differs only in its blocking and
 			// extra-audio settings, so keep the two node lists in step.
-			Jammer.JamElement newElement19 = new Jammer.JamElement("synth_1_section_2", "synth_1", (int)2, PolychromeLib.SoundCategory.FX1);
-	newElement19.AddSustainNode(2, (float)0, 5, 0);
-	newElement19.AddNode(1,(float)8);
-	newElement19.AddNode(1,(float)10);
-	newElement19.AddNode(1,(float)12);
-	newElement19.AddNode(1,(float)14);
-	newElement19.AddSustainNode(2, (float)0, 2, 5, 0);
-	newElement19.AddNode(1, (float)8, 2);
-	newElement19.AddNode(1, (float)9, 2);
-	newElement19.AddNode(1, (float)11, 2);
-	newElement19.AddNode(1, (float)13, 2);
-	newElement19.AddNode(1, (float)14, 2);
-	newElement19.DetermineNodesRequired();	
+			Jammer.JamElement synth_1_section_2 = new Jammer.JamElement("synth_1_section_2", "synth_1", (int)2, PolychromeLib.SoundCategory.FX1);
+	synth_1_section_2.AddSustainNode(2, (float)0, 5, 0);
+	synth_1_section_2.AddNode(1,(float)8);
+	synth_1_section_2.AddNode(1,(float)10);
+	synth_1_section_2.AddNode(1,(float)12);
+	synth_1_section_2.AddNode(1,(float)14);
+	synth_1_section_2.AddSustainNode(2, (float)0, 2, 5, 0);
+	synth_1_section_2.AddNode(1, (float)8, 2);
+	synth_1_section_2.AddNode(1, (float)9, 2);
+	synth_1_section_2.AddNode(1, (float)11, 2);
+	synth_1_section_2.AddNode(1, (float)13, 2);
+	synth_1_section_2.AddNode(1, (float)14, 2);
+	synth_1_section_2.DetermineNodesRequired();	
 	// Section 2 schedules this element while beatIntro is that section's backing track. It blocks
 	// both beatIntro and beat_1_section_2 and also lists beat_1_section_2 as extra audio.
-	newElement19.blocker = true;
-	newElement19.blockedElements.Add("beat_1_section_2");
-    newElement19.blockedElements.Add("beatIntro");
-	newElement19.extraAudioElements.Add("beat_1_section_2");
-	level.AddElement(newElement19);	
+	synth_1_section_2.blocker = true;
+	synth_1_section_2.blockedElements.Add("beat_1_section_2");
+    synth_1_section_2.blockedElements.Add("beatIntro");
+	synth_1_section_2.extraAudioElements.Add("beat_1_section_2");
+	level.AddElement(synth_1_section_2);	
 	
-			Jammer.JamElement newElement20 = new Jammer.JamElement("synth_2", (int)2, PolychromeLib.SoundCategory.FX1);
-	newElement20.AddNode((int)1,(float)0);
-	newElement20.AddNode(0,(float)3);
-	newElement20.AddNode((int)2,(float)4);
-	newElement20.AddNode(0,(float)5);
-	newElement20.AddNode((int)1,(float)6);
-	newElement20.AddNode(0,(float)7);
-	newElement20.AddNode((int)1,(float)9);
-	newElement20.AddNode((int)1,(float)11);
-	newElement20.AddNode(0,(float)12);
-	newElement20.AddNode((int)1, (float)0, 2);
-	newElement20.AddNode(0, (float)3, 2);
-	newElement20.AddNode((int)2, (float)4, 2);
-	newElement20.AddNode(0, (float)5, 2);
-	newElement20.AddNode((int)1, (float)6, 2);
-	newElement20.AddNode(0, (float)7, 2);
-	newElement20.AddNode((int)1, (float)9, 2);
-	newElement20.AddNode((int)1, (float)11, 2);
-	newElement20.DetermineNodesRequired();	
+			Jammer.JamElement synth_2 = new Jammer.JamElement("synth_2", (int)2, PolychromeLib.SoundCategory.FX1);
+	synth_2.AddNode((int)1,(float)0);
+	synth_2.AddNode(0,(float)3);
+	synth_2.AddNode((int)2,(float)4);
+	synth_2.AddNode(0,(float)5);
+	synth_2.AddNode((int)1,(float)6);
+	synth_2.AddNode(0,(float)7);
+	synth_2.AddNode((int)1,(float)9);
+	synth_2.AddNode((int)1,(float)11);
+	synth_2.AddNode(0,(float)12);
+	synth_2.AddNode((int)1, (float)0, 2);
+	synth_2.AddNode(0, (float)3, 2);
+	synth_2.AddNode((int)2, (float)4, 2);
+	synth_2.AddNode(0, (float)5, 2);
+	synth_2.AddNode((int)1, (float)6, 2);
+	synth_2.AddNode(0, (float)7, 2);
+	synth_2.AddNode((int)1, (float)9, 2);
+	synth_2.AddNode((int)1, (float)11, 2);
+	synth_2.DetermineNodesRequired();	
 	
-	level.AddElement(newElement20);	
+	level.AddElement(synth_2);	
 	
 			// Nodes come in pairs that share an offset with different first arguments. Each offset
 			// therefore places two nodes, including the paired sustain nodes at offset 6.
-			Jammer.JamElement newElement21 = new Jammer.JamElement("synth_3", (int)4, PolychromeLib.SoundCategory.FX1);
-    	newElement21.AddNode((int)3,(float)0);
-	newElement21.AddNode((int)2,(float)0);
-	newElement21.AddNode((int)2,(float)3);
-	newElement21.AddNode((int)1,(float)3);
-	newElement21.AddSustainNode(1, (float)6, 2, 0);
-	newElement21.AddSustainNode(0, (float)6, 2, 0);
-	newElement21.AddNode((int)1,(float)10);
-	newElement21.AddNode(0,(float)10);
-	newElement21.AddNode((int)1,(float)12);
-	newElement21.AddNode(0,(float)12);
-	newElement21.AddNode((int)1,(float)14);
-	newElement21.AddNode(0,(float)14);
-	newElement21.AddNode((int)3, (float)0, 2);
-	newElement21.AddNode((int)2, (float)0, 2);
-	newElement21.AddNode((int)2, (float)3, 2);
-	newElement21.AddNode((int)1, (float)3, 2);
-	newElement21.AddSustainNode(1, (float)6, 2, 2, 0);
-	newElement21.AddSustainNode(0, (float)6, 2, 2, 0);
-	newElement21.AddNode((int)1, (float)10, 2);
-	newElement21.AddNode(0, (float)10, 2);
-	newElement21.AddNode((int)1, (float)12, 2);
-	newElement21.AddNode(0, (float)12, 2);
-	newElement21.AddNode((int)1, (float)14, 2);
-	newElement21.AddNode(0, (float)14, 2);
-	newElement21.AddNode(0, (float)0, 3);
-	newElement21.AddNode((int)1,(float)0, 3);
-	newElement21.AddNode((int)1,(float)3, 3);
-	newElement21.AddNode((int)2,(float)3, 3);
-	newElement21.AddSustainNode(2, (float)6, 3, 2, 0);
-	newElement21.AddSustainNode(3, (float)6, 3, 2, 0);
-	newElement21.AddNode((int)2,(float)10, 3);
-	newElement21.AddNode((int)3,(float)10, 3);
-	newElement21.AddNode((int)2,(float)12, 3);
-	newElement21.AddNode((int)3,(float)12, 3);
-	newElement21.AddNode((int)2,(float)14, 3);
-	newElement21.AddNode((int)3,(float)14, 3);
-	newElement21.AddNode(0, (float)0, 4);
-	newElement21.AddNode((int)1,(float)0, 4);
-	newElement21.AddNode((int)1,(float)3, 4);
-	newElement21.AddNode((int)2,(float)3, 4);
-	newElement21.AddSustainNode(2, (float)6, 4, 2, 0);
-	newElement21.AddSustainNode(3, (float)6, 4, 2, 0);
-	newElement21.AddNode((int)2,(float)10, 4);
-	newElement21.AddNode((int)3,(float)10, 4);
-	newElement21.AddNode((int)2,(float)12, 4);
-	newElement21.AddNode((int)3,(float)12, 4);
-	newElement21.DetermineNodesRequired();	
+			Jammer.JamElement synth_3 = new Jammer.JamElement("synth_3", (int)4, PolychromeLib.SoundCategory.FX1);
+    	synth_3.AddNode((int)3,(float)0);
+	synth_3.AddNode((int)2,(float)0);
+	synth_3.AddNode((int)2,(float)3);
+	synth_3.AddNode((int)1,(float)3);
+	synth_3.AddSustainNode(1, (float)6, 2, 0);
+	synth_3.AddSustainNode(0, (float)6, 2, 0);
+	synth_3.AddNode((int)1,(float)10);
+	synth_3.AddNode(0,(float)10);
+	synth_3.AddNode((int)1,(float)12);
+	synth_3.AddNode(0,(float)12);
+	synth_3.AddNode((int)1,(float)14);
+	synth_3.AddNode(0,(float)14);
+	synth_3.AddNode((int)3, (float)0, 2);
+	synth_3.AddNode((int)2, (float)0, 2);
+	synth_3.AddNode((int)2, (float)3, 2);
+	synth_3.AddNode((int)1, (float)3, 2);
+	synth_3.AddSustainNode(1, (float)6, 2, 2, 0);
+	synth_3.AddSustainNode(0, (float)6, 2, 2, 0);
+	synth_3.AddNode((int)1, (float)10, 2);
+	synth_3.AddNode(0, (float)10, 2);
+	synth_3.AddNode((int)1, (float)12, 2);
+	synth_3.AddNode(0, (float)12, 2);
+	synth_3.AddNode((int)1, (float)14, 2);
+	synth_3.AddNode(0, (float)14, 2);
+	synth_3.AddNode(0, (float)0, 3);
+	synth_3.AddNode((int)1,(float)0, 3);
+	synth_3.AddNode((int)1,(float)3, 3);
+	synth_3.AddNode((int)2,(float)3, 3);
+	synth_3.AddSustainNode(2, (float)6, 3, 2, 0);
+	synth_3.AddSustainNode(3, (float)6, 3, 2, 0);
+	synth_3.AddNode((int)2,(float)10, 3);
+	synth_3.AddNode((int)3,(float)10, 3);
+	synth_3.AddNode((int)2,(float)12, 3);
+	synth_3.AddNode((int)3,(float)12, 3);
+	synth_3.AddNode((int)2,(float)14, 3);
+	synth_3.AddNode((int)3,(float)14, 3);
+	synth_3.AddNode(0, (float)0, 4);
+	synth_3.AddNode((int)1,(float)0, 4);
+	synth_3.AddNode((int)1,(float)3, 4);
+	synth_3.AddNode((int)2,(float)3, 4);
+	synth_3.AddSustainNode(2, (float)6, 4, 2, 0);
+	synth_3.AddSustainNode(3, (float)6, 4, 2, 0);
+	synth_3.AddNode((int)2,(float)10, 4);
+	synth_3.AddNode((int)3,(float)10, 4);
+	synth_3.AddNode((int)2,(float)12, 4);
+	synth_3.AddNode((int)3,(float)12, 4);
+	synth_3.DetermineNodesRequired();	
 	
-	level.AddElement(newElement21);	
+	level.AddElement(synth_3);	
 	
 			// Ten sequence entries match the count of 10. Groups 7 and 8 hold a single sustain
 			// node each, with a final argument of 12.
-			Jammer.JamElement newElement22 = new Jammer.JamElement("synth_4", (int)10, PolychromeLib.SoundCategory.FX1);
-	newElement22.BuildSequenceList("synth_4a", "x", "x", "x", "synth_4b", "x", "x", "synth_4c", "x", "x" );
-	newElement22.AddNode((int)1, (float)0);
-	newElement22.AddNode((int)2, (float)3);
-	newElement22.AddSustainNode((int)3,(float)6, 2, 0);
-	newElement22.AddNode((int)3,(float)10);
-        newElement22.AddNode((int)3,(float)12);
-        newElement22.AddNode((int)3,(float)14);
-        newElement22.AddNode((int)2,(float)15);
+			Jammer.JamElement synth_4 = new Jammer.JamElement("synth_4", (int)10, PolychromeLib.SoundCategory.FX1);
+	synth_4.BuildSequenceList("synth_4a", "x", "x", "x", "synth_4b", "x", "x", "synth_4c", "x", "x" );
+	synth_4.AddNode((int)1, (float)0);
+	synth_4.AddNode((int)2, (float)3);
+	synth_4.AddSustainNode((int)3,(float)6, 2, 0);
+	synth_4.AddNode((int)3,(float)10);
+        synth_4.AddNode((int)3,(float)12);
+        synth_4.AddNode((int)3,(float)14);
+        synth_4.AddNode((int)2,(float)15);
 	//Second Pad
-	newElement22.AddNode((int)1, (float)0, 2);
-	newElement22.AddNode((int)0, (float)3, 2);
-	newElement22.AddSustainNode((int)0,(float)6, 2 ,2, 0);
-	newElement22.AddNode((int)0,(float)10, 2);
-        newElement22.AddNode((int)0,(float)12, 2);
+	synth_4.AddNode((int)1, (float)0, 2);
+	synth_4.AddNode((int)0, (float)3, 2);
+	synth_4.AddSustainNode((int)0,(float)6, 2 ,2, 0);
+	synth_4.AddNode((int)0,(float)10, 2);
+        synth_4.AddNode((int)0,(float)12, 2);
 	//Third Pad
-	newElement22.AddNode((int)1, (float)0, 3);
-	newElement22.AddNode((int)2, (float)3, 3);
-	newElement22.AddSustainNode((int)3,(float)6, 3 ,2, 0);
-	newElement22.AddNode((int)3,(float)10, 3);
-     	newElement22.AddNode((int)3,(float)12, 3);
-	newElement22.AddNode((int)2,(float)14, 3);
+	synth_4.AddNode((int)1, (float)0, 3);
+	synth_4.AddNode((int)2, (float)3, 3);
+	synth_4.AddSustainNode((int)3,(float)6, 3 ,2, 0);
+	synth_4.AddNode((int)3,(float)10, 3);
+     	synth_4.AddNode((int)3,(float)12, 3);
+	synth_4.AddNode((int)2,(float)14, 3);
 	//Fourth Pad
-	newElement22.AddNode((int)1, (float)0, 4);
-	newElement22.AddNode((int)1, (float)3, 4);
-	newElement22.AddSustainNode((int)0,(float)6, 4, 7, 0);
+	synth_4.AddNode((int)1, (float)0, 4);
+	synth_4.AddNode((int)1, (float)3, 4);
+	synth_4.AddSustainNode((int)0,(float)6, 4, 7, 0);
 	//Fifth Pad
-	newElement22.AddNode((int)1, (float)0, 5);
-	newElement22.AddNode((int)2, (float)3, 5);
-	newElement22.AddNode((int)1,(float)6, 5);
-	newElement22.AddNode((int)1,(float)10, 5);
-     	newElement22.AddNode((int)1,(float)12, 5);
-	newElement22.AddNode((int)1,(float)14, 5);
+	synth_4.AddNode((int)1, (float)0, 5);
+	synth_4.AddNode((int)2, (float)3, 5);
+	synth_4.AddNode((int)1,(float)6, 5);
+	synth_4.AddNode((int)1,(float)10, 5);
+     	synth_4.AddNode((int)1,(float)12, 5);
+	synth_4.AddNode((int)1,(float)14, 5);
 	//Sixth Pad
-	newElement22.AddNode((int)1, (float)0, 6);
-	newElement22.AddNode((int)0, (float)3, 6);
-	newElement22.AddNode((int)0,(float)6, 6);
-	newElement22.AddNode((int)0,(float)10, 6);
-     	newElement22.AddNode((int)0,(float)12, 6);  	
+	synth_4.AddNode((int)1, (float)0, 6);
+	synth_4.AddNode((int)0, (float)3, 6);
+	synth_4.AddNode((int)0,(float)6, 6);
+	synth_4.AddNode((int)0,(float)10, 6);
+     	synth_4.AddNode((int)0,(float)12, 6);  	
 	//Seventh Pad
-	newElement22.AddSustainNode((int)1,(float)0, 7, 12, 0);
+	synth_4.AddSustainNode((int)1,(float)0, 7, 12, 0);
 	//8th Pad
-	newElement22.AddSustainNode((int)0,(float)0, 8, 12, 0);
+	synth_4.AddSustainNode((int)0,(float)0, 8, 12, 0);
 
-	newElement22.DetermineNodesRequired();	
+	synth_4.DetermineNodesRequired();	
 	
-	level.AddElement(newElement22);	
+	level.AddElement(synth_4);	
 	
-			Jammer.JamElement newElement23 = new Jammer.JamElement("loopy_1", (int)1, PolychromeLib.SoundCategory.FX1);
-	newElement23.AddNode((int)1, (float)0);
-	newElement23.DetermineNodesRequired();	
+			Jammer.JamElement loopy_1 = new Jammer.JamElement("loopy_1", (int)1, PolychromeLib.SoundCategory.FX1);
+	loopy_1.AddNode((int)1, (float)0);
+	loopy_1.DetermineNodesRequired();	
 	
-	level.AddElement(newElement23);	
+	level.AddElement(loopy_1);	
 	
-			Jammer.JamElement newElement24 = new Jammer.JamElement("loopy_2", (int)1, PolychromeLib.SoundCategory.FX1);
-	newElement24.AddNode((int)1, (float)0);
-	newElement24.DetermineNodesRequired();	
+			Jammer.JamElement loopy_2 = new Jammer.JamElement("loopy_2", (int)1, PolychromeLib.SoundCategory.FX1);
+	loopy_2.AddNode((int)1, (float)0);
+	loopy_2.DetermineNodesRequired();	
 	
-	level.AddElement(newElement24);	
+	level.AddElement(loopy_2);	
 	
-			Jammer.JamElement newElement25 = new Jammer.JamElement("fx_1", (int)1, PolychromeLib.SoundCategory.FX3);
-	newElement25.AddNode((int)1, (float)0);
-	newElement25.DetermineNodesRequired();	
+			Jammer.JamElement fx_1 = new Jammer.JamElement("fx_1", (int)1, PolychromeLib.SoundCategory.FX3);
+	fx_1.AddNode((int)1, (float)0);
+	fx_1.DetermineNodesRequired();	
 	
-	level.AddElement(newElement25);	
+	level.AddElement(fx_1);	
 	
-			Jammer.JamElement newElement26 = new Jammer.JamElement("fx_2", (int)1, PolychromeLib.SoundCategory.FX3);
-	newElement26.AddNode((int)1, (float)0);
-	newElement26.DetermineNodesRequired();	
+			Jammer.JamElement fx_2 = new Jammer.JamElement("fx_2", (int)1, PolychromeLib.SoundCategory.FX3);
+	fx_2.AddNode((int)1, (float)0);
+	fx_2.DetermineNodesRequired();	
 	
-	level.AddElement(newElement26);	
+	level.AddElement(fx_2);	
 	
-			Jammer.JamElement newElement27 = new Jammer.JamElement("fx_3", (int)1, PolychromeLib.SoundCategory.FX3);
-	newElement27.AddNode((int)1, (float)0);
-	newElement27.DetermineNodesRequired();	
+			Jammer.JamElement fx_3 = new Jammer.JamElement("fx_3", (int)1, PolychromeLib.SoundCategory.FX3);
+	fx_3.AddNode((int)1, (float)0);
+	fx_3.DetermineNodesRequired();	
 	
-	level.AddElement(newElement27);	
+	level.AddElement(fx_3);	
 	
-			Jammer.JamElement newElement28 = new Jammer.JamElement("fx_4", (int)1, PolychromeLib.SoundCategory.FX3);
-	newElement28.AddNode((int)1, (float)0);
-	newElement28.DetermineNodesRequired();	
+			Jammer.JamElement fx_4 = new Jammer.JamElement("fx_4", (int)1, PolychromeLib.SoundCategory.FX3);
+	fx_4.AddNode((int)1, (float)0);
+	fx_4.DetermineNodesRequired();	
 	
-	level.AddElement(newElement28);	
+	level.AddElement(fx_4);	
             
             // Two sections are created before the first one is configured. Index 0 is never named,
             // configured or put in the play list here. Each later sections[n] write assumes the
@@ -514,8 +514,8 @@ namespace Jammer
             //set initial spawns
             level.sections[3].initialSpawnElements = new List<string> {"bass_2", "blocks_2", "synth_2"};
             //set sticky elements
-            level.sections[3].AddStickyElement(newElement15);
-            level.sections[3].AddStickyElement(newElement20);
+            level.sections[3].AddStickyElement(bass_2);
+            level.sections[3].AddStickyElement(synth_2);
             level.sections[3].spawnOrder = new List<string> {};
             
             
@@ -529,7 +529,7 @@ namespace Jammer
             //set initial spawns
             level.sections[4].initialSpawnElements = new List<string> {"synth_1"};
             level.sections[4].spawnOrder = new List<string> {};
-            level.sections[4].AddStickyElement(newElement18);
+            level.sections[4].AddStickyElement(synth_1);
             
             level.AddSection();
             level.sections[5]._name = "5 - C";
@@ -539,10 +539,9 @@ namespace Jammer
             //set initial spawns
             level.sections[5].initialSpawnElements = new List<string> {"synth_3", "blocks_3"};
             level.sections[5].spawnOrder = new List<string> {};
-            // Sticky objects newElement21 and newElement6 are synth_3 and blocks_3, matching this
-            // section's initial spawns.
-            level.sections[5].AddStickyElement(newElement21);
-            level.sections[5].AddStickyElement(newElement6);
+            // The sticky objects synth_3 and blocks_3 match this section's initial spawns.
+            level.sections[5].AddStickyElement(synth_3);
+            level.sections[5].AddStickyElement(blocks_3);
             // Cues alternate fx_1 and fx_2 at 2, 8, 12, 16 and 22.
             level.sections[5].AddScheduledCue("fx_1", 2);
             level.sections[5].AddScheduledCue("fx_2", 8);
@@ -560,11 +559,10 @@ namespace Jammer
             //scheduled spawns
             level.sections[6].scheduledElements.Add(new ScheduledElement("synth_4", 6));
             level.sections[6].spawnOrder = new List<string> {};
-            // newElement17, newElement7 and newElement22 are bass_4, blocks_4 and synth_4. synth_4
-            // is scheduled at 6, not spawned at start, but it is still sticky.
-            level.sections[6].AddStickyElement(newElement17);
-            level.sections[6].AddStickyElement(newElement7);
-            level.sections[6].AddStickyElement(newElement22);
+            // synth_4 is scheduled at 6, not spawned at start, but it is still sticky.
+            level.sections[6].AddStickyElement(bass_4);
+            level.sections[6].AddStickyElement(blocks_4);
+            level.sections[6].AddStickyElement(synth_4);
             
             level.sections[6].transitionInCues.Add("fx_3");
             
