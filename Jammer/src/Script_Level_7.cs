@@ -705,13 +705,13 @@ namespace Jammer
 
                 // The intro element is used only as a backing track in section 1. It is given a
                 // separate local variable rather than reusing "element".
-                JamElement inst9 = new JamElement("intro", 8, SoundCategory.washes);
+                JamElement intro = new JamElement("intro", 8, SoundCategory.washes);
 
-                inst9.AddNode(1, 0);
+                intro.AddNode(1, 0);
 
-                inst9.DetermineNodesRequired();
+                intro.DetermineNodesRequired();
 
-                level.AddElement(inst9);
+                level.AddElement(intro);
 
             //SYNSOLO
               element = new JamElement("synSolo", 8, SoundCategory.keyboards);

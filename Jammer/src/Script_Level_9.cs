@@ -788,15 +788,15 @@ namespace Jammer
             //----
             // F 
             //----
-            JamSection sectionO = new JamSection();
-            sectionO._name = "F";
+            JamSection sectionF = new JamSection();
+            sectionF._name = "F";
             // The last section depends only on a bar count of 8 and sets no activated-element
             // requirement.
-            sectionO.requiresXNumberOfBarsCompleted = true;
-            sectionO.barsCompletedRequired = 8;
-            sectionO.backingTracks.Add("elecToms");
-            sectionO.backingTracks.Add("percArp");
-            thisLevel.AddSection(sectionO);
+            sectionF.requiresXNumberOfBarsCompleted = true;
+            sectionF.barsCompletedRequired = 8;
+            sectionF.backingTracks.Add("elecToms");
+            sectionF.backingTracks.Add("percArp");
+            thisLevel.AddSection(sectionF);
 
             //--------------
             // Play list
