@@ -104,7 +104,7 @@ namespace Jammer
 
 			// How far a bar widget moves over its life. With the defaults, 4 bars * -37 = -148
 			// units, so widgets travel in the negative Y direction.
-			barWidgetTravelDistance = (float)( (float)lifetimeInBars * (float)barSpacingY);
+			barWidgetTravelDistance = lifetimeInBars * barSpacingY;
 			
 			// A fixed pool of 32 bar widgets. SpawnElement draws from it and does nothing when it
 			// is empty, so at most 32 bars are on screen at once.
@@ -396,7 +396,7 @@ namespace Jammer
 					// Fill is activated nodes over required nodes. For example, 3 of 12 gives a
 					// scale of 0.25. Fill is updated even for channels with no player, so it is
 					// current when a player arrives.
-					elementEnergyBars[b].scale.X = (float)(musicAI.channelElements[b].nodesActivated)/((float)musicAI.channelElements[b].activatedNodesRequired);
+					elementEnergyBars[b].scale.X = musicAI.channelElements[b].nodesActivated/((float)musicAI.channelElements[b].activatedNodesRequired);
 				}
 			}
 		}
@@ -488,12 +488,12 @@ namespace Jammer
 					else
 					{
 						// Trigger FX
-						float triggerXindicator = (float)(triggerFxPos2d.X + ((float)thisSustainingNodeModel.nodeModel.slot*(float)triggerFxSlotSpacing) + ((float)players[thisSustainingNodeModel.playerID].currentChannel*(float)triggerFxChannelSpacing));
+						float triggerXindicator = triggerFxPos2d.X + ((float)thisSustainingNodeModel.nodeModel.slot*(float)triggerFxSlotSpacing) + ((float)players[thisSustainingNodeModel.playerID].currentChannel*(float)triggerFxChannelSpacing);
 						// The particle position is fixed in screen space. Lag moves it 9 pixels
 						// per unit, the same as the trigger models, which shift by -lag in world
 						// space.
-						Vector2 toolTripPosition = new Vector2((float)(triggerXindicator), (float)(triggerFxPos2d.Y + (OptionsMenuScreen.lagAdjustment*9)));
-						game.gemBurst.AddParticle(toolTripPosition);						
+						Vector2 burstPosition = new Vector2(triggerXindicator, triggerFxPos2d.Y + (OptionsMenuScreen.lagAdjustment*9));
+						game.gemBurst.AddParticle(burstPosition);						
 					}
 				}
 			}
@@ -704,9 +704,9 @@ namespace Jammer
 				freeNodeModels.Enqueue(n);
 				
 				// Trigger FX
-				float triggerXindicator = (float)(triggerFxPos2d.X + ((float)n.slot*(float)triggerFxSlotSpacing) + ((float)players[playerID].currentChannel*(float)triggerFxChannelSpacing));
-				Vector2 toolTripPosition = new Vector2((float)(triggerXindicator), (float)(triggerFxPos2d.Y + (OptionsMenuScreen.lagAdjustment*9)));
-				game.gemBurst.AddParticles(toolTripPosition);
+				float triggerXindicator = triggerFxPos2d.X + ((float)n.slot*(float)triggerFxSlotSpacing) + ((float)players[playerID].currentChannel*(float)triggerFxChannelSpacing);
+				Vector2 burstPosition = new Vector2(triggerXindicator, triggerFxPos2d.Y + (OptionsMenuScreen.lagAdjustment*9));
+				game.gemBurst.AddParticles(burstPosition);
 				
 				// Particle FX
 				Vector3 fxPos = n.position;
@@ -740,9 +740,9 @@ namespace Jammer
 				freeNodeSustainModels.Enqueue(n);
 				
 				// Trigger FX
-				float triggerXindicator = (float)(triggerFxPos2d.X + ((float)n.slot*(float)triggerFxSlotSpacing) + ((float)players[playerID].currentChannel*(float)triggerFxChannelSpacing));
-				Vector2 toolTripPosition = new Vector2((float)(triggerXindicator), (float)(triggerFxPos2d.Y + (OptionsMenuScreen.lagAdjustment*9)));
-				game.gemBurst.AddParticles(toolTripPosition);
+				float triggerXindicator = triggerFxPos2d.X + ((float)n.slot*(float)triggerFxSlotSpacing) + ((float)players[playerID].currentChannel*(float)triggerFxChannelSpacing);
+				Vector2 burstPosition = new Vector2(triggerXindicator, triggerFxPos2d.Y + (OptionsMenuScreen.lagAdjustment*9));
+				game.gemBurst.AddParticles(burstPosition);
 				
 				// Remove Node
 				for (int i = 0; i < players[playerID].currentBarWidget.nodeModels.Count; i++)
@@ -767,13 +767,11 @@ namespace Jammer
 		{
 			if (freeNodeModels.Count > 0)
 			{
-				NodeModel newNodeModel = freeNodeModels.Dequeue();
-				return newNodeModel;
+				return freeNodeModels.Dequeue();
 			}
 			else
 			{
-				NodeModel newNodeModel = new NodeModel(sceneGraph, game.content);
-				return newNodeModel;
+				return new NodeModel(sceneGraph, game.content);
 			}
 		}
 		
@@ -785,13 +783,11 @@ namespace Jammer
 		{
 			if (freeNodeSustainModels.Count > 0)
 			{
-				NodeModel newNodeModel = freeNodeSustainModels.Dequeue();
-				return newNodeModel;
+				return freeNodeSustainModels.Dequeue();
 			}
 			else
 			{
-				NodeModel newNodeModel = new NodeModel(sceneGraph, game.content, true);
-				return newNodeModel;
+				return new NodeModel(sceneGraph, game.content, true);
 			}
 		}
 		
@@ -1027,9 +1023,9 @@ namespace Jammer
 				// Keeps the same required fraction after nodes are removed. For example, 8 of 10
 				// required with 6 nodes left gives 0.8 * 6 = 4.8, truncated to 4. An element with
 				// no nodes gives 0/0 = NaN.
-				float percentActivationRequired = elements[e].activatedNodesRequired;
+				float originalRequired = elements[e].activatedNodesRequired;
 				float originalCount = elements[e].nodes.Count;
-				float ratio = percentActivationRequired/originalCount;
+				float ratio = originalRequired/originalCount;
 				
 				// If there's a slot 3 use that as the base and see if there's a slot 2 at the same offset (and offsetInBars).
 				// Delete those
@@ -1076,9 +1072,9 @@ namespace Jammer
 		{
 			for (int e = 0; e < elements.Count; e++)
 			{
-				float percentActivationRequired = elements[e].activatedNodesRequired;
+				float originalRequired = elements[e].activatedNodesRequired;
 				float originalCount = elements[e].nodes.Count;
-				float ratio = percentActivationRequired/originalCount;
+				float ratio = originalRequired/originalCount;
 
 				List<int> indexesToDelete = new List<int>();
 				for (int n = 0; n < elements[e].nodes.Count; n++)
@@ -1117,9 +1113,9 @@ namespace Jammer
 		{
 			for (int e = 0; e < elements.Count; e++)
 			{
-				float percentActivationRequired = elements[e].activatedNodesRequired;
+				float originalRequired = elements[e].activatedNodesRequired;
 				float originalCount = elements[e].nodes.Count;
-				float ratio = percentActivationRequired/originalCount;
+				float ratio = originalRequired/originalCount;
 
 				List<int> indexesToDelete = new List<int>();
 				for (int n = 0; n < elements[e].nodes.Count; n++)
@@ -1143,12 +1139,12 @@ namespace Jammer
 							{
 								if (elements[e].nodes[i].offsetInBars == elements[e].nodes[n].offsetInBars)
 								{
-									bool indexInsertionAllowed = false;
+									bool alreadyListed = false;
 									foreach (int j in indexesToDelete)
 									{
-										if (j == i) indexInsertionAllowed = true;
+										if (j == i) alreadyListed = true;
 									}
-									if (!indexInsertionAllowed) indexesToDelete.Add(i);
+									if (!alreadyListed) indexesToDelete.Add(i);
 								}
 							}
 						}
@@ -1175,9 +1171,9 @@ namespace Jammer
 		{
 			for (int e = 0; e < elements.Count; e++)
 			{
-				float percentActivationRequired = elements[e].activatedNodesRequired;
+				float originalRequired = elements[e].activatedNodesRequired;
 				float originalCount = elements[e].nodes.Count;
-				float ratio = percentActivationRequired/originalCount;
+				float ratio = originalRequired/originalCount;
 
 				List<int> indexesToDelete = new List<int>();
 				for (int n = 0; n < elements[e].nodes.Count; n++)
@@ -1199,12 +1195,12 @@ namespace Jammer
 							{
 								if (elements[e].nodes[i].offsetInBars == elements[e].nodes[n].offsetInBars)
 								{
-									bool indexInsertionAllowed = false;
+									bool alreadyListed = false;
 									foreach (int j in indexesToDelete)
 									{
-										if (j == i) indexInsertionAllowed = true;
+										if (j == i) alreadyListed = true;
 									}
-									if (!indexInsertionAllowed) indexesToDelete.Add(i);
+									if (!alreadyListed) indexesToDelete.Add(i);
 								}
 							}
 						}
