@@ -77,7 +77,7 @@ namespace Jammer
 			startPos = startPositionXY;
 			position.X = startPos.X;
 			position.Y = startPos.Y;
-			lifespan = (double)lifeTimeInBars * MusicTimer.barDuration;
+			lifespan = lifeTimeInBars * MusicTimer.barDuration;
 			travelDistance = elementTravelDistance;
 			endPos = new Vector2(startPos.X, startPos.Y + travelDistance);
 		}

@@ -13,8 +13,6 @@ namespace Jammer
             : base("Out of Energy!")
         {
             // Create our menu entries.
-            int level = Options.trackList;
-
             MenuEntry replayTrackEntry = new MenuEntry("Try again");
             MenuEntry quitGameMenuEntry = new MenuEntry("Exit to main menu");
 

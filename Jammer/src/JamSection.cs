@@ -17,14 +17,12 @@ namespace Jammer
     {
         public void AddOneShotElement(string thisName, int thisBar)
         {
-            ScheduledOneShot tempShot = new ScheduledOneShot(thisName, thisBar); 
-            scheduledOneShotElements.Add(tempShot);
+            scheduledOneShotElements.Add(new ScheduledOneShot(thisName, thisBar));
         }
 
         public void AddScheduledCue(string thisName, int thisBar)
         {
-            ScheduledCue tempShot = new ScheduledCue(thisName, thisBar);
-            scheduledCuesOneShot.Add(tempShot);
+            scheduledCuesOneShot.Add(new ScheduledCue(thisName, thisBar));
         }
         public void AddStickyElement(JamElement thisElement)
         {

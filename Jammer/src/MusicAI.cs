@@ -757,7 +757,6 @@ namespace Jammer
             {
                 if (currentLevel.elements[i].sequence.playingLooping && currentLevel.elements[i].sequence.useSequenceList)
                 {
-                    int length = currentLevel.elements[i].length;
                     int barsUntil;
                     // An element on its last list entry is treated as needing a full further
                     // cycle.

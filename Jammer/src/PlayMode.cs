@@ -1,8 +1,5 @@
 namespace Jammer
 {
-	/// <summary>
-	/// Member names keep their existing casing.
-	/// </summary>
 	public enum PlayMode
 	{
 		challenge,

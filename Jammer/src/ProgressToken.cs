@@ -60,7 +60,7 @@ namespace Jammer
             {
                 // Snaps back to base scale so float drift from repeated 0.08 steps never builds
                 // up.
-                currentScale = 1f;
+                currentScale = baseScale;
                 scalePulseInProgess = false;
                 scalingDown = false;
             }
@@ -85,7 +85,7 @@ namespace Jammer
             {
                 // A requirement of 0 gives a non-finite scale, as the float division does not
                 // throw.
-                float scaleFactor = (float)numBarsCompleted / (float)barRequirement;
+                float scaleFactor = numBarsCompleted / (float)barRequirement;
                 this.scale = new Vector2(scaleFactor, scaleFactor);
                 this.tint = Color.White;
             }

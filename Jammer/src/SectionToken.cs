@@ -62,7 +62,7 @@ namespace Jammer
             {
                 // Snaps to exactly 1 so rounding steps of 0.08 do not leave the scale just under
                 // base.
-                currentScale = 1f;
+                currentScale = baseScale;
                 scalePulseInProgess = false;
                 scalingDown = false;
             }
