@@ -42,8 +42,8 @@ namespace PolychromeLib
 
             // Clamp to the bounds, including the right and bottom edge itself, so the cursor can
             // sit exactly on bounds.X + bounds.Width.
-            pos.X = MathHelper.Clamp((float)pos.X, (float)bounds.X, (float)bounds.X + bounds.Width);
-            pos.Y = MathHelper.Clamp((float)pos.Y, (float)bounds.Y, (float)bounds.Y + bounds.Height);
+            pos.X = MathHelper.Clamp(pos.X, (float)bounds.X, (float)bounds.X + bounds.Width);
+            pos.Y = MathHelper.Clamp(pos.Y, (float)bounds.Y, (float)bounds.Y + bounds.Height);
         }
     }
 }

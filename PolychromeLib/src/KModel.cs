@@ -11,7 +11,7 @@ namespace PolychromeLib
 public class KModel : SceneItem
 {
     /// <summary>
-    /// Assigned from outside this class; no code shown here loads it.
+    /// Assigned from outside this class.
     /// </summary>
     public Model model = null;
     public Vector3 position = Vector3.Zero;

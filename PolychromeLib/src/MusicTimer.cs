@@ -42,10 +42,10 @@ namespace PolychromeLib
 			bpm = thisBpm;
 			// Bar length in ms for four beats, less 10 ms; at 120 bpm it is 1990 ms while four
 			// beats take 2000 ms.
-			barDuration = ( 240000.0f / (float)bpm ) - 10;
-			beatDuration = ( 60000.0f / (float)bpm );
-			note16Duration = ( 60000.0f / (float)bpm ) / 4;
-			note32Duration = ( 60000.0f / (float)bpm ) / 8;
+			barDuration = ( 240000.0f / bpm ) - 10;
+			beatDuration = ( 60000.0f / bpm );
+			note16Duration = ( 60000.0f / bpm ) / 4;
+			note32Duration = ( 60000.0f / bpm ) / 8;
 
 			note16Counter = 0;
 			barPosition = 0;

@@ -19,7 +19,7 @@ namespace PolychromeLib {
         public Vector2 Acceleration;
         public Vector2 origin;
 
-        public Color tint = new Color((byte)255f, (byte)255f, (byte)255f, (byte)255f);
+        public Color tint = new Color(255, 255, 255, 255);
         float lifetime;
 
         float timeSinceStart;

@@ -30,7 +30,7 @@ namespace PolychromeLib {
 
             // Opaque white leaves the texture colours unchanged; with additive blending, black
             // texels add nothing.
-            this.color = new Color((byte)255f, (byte)255f, (byte)255f, (byte)255f);
+            this.color = new Color(255, 255, 255, 255);
 
             this.minRotationSpeed = -0.5f;
             this.maxRotationSpeed = 0.5f;

@@ -19,7 +19,7 @@ namespace PolychromeLib {
         /// 2, 3 or 4.
         /// </summary>
         public static int RandomBetween(int min, int max) {//.NET Random.Next() does not include the next int
-            // Worked in double: a sample just under 1 rounds to 1 as a float, which gave max.
+            // Worked in double: a sample just under 1 rounds to 1 as a float, which would give max.
             int result = (int)(min + random.NextDouble() * (max - min));
             return result;
         }

@@ -56,7 +56,7 @@ namespace PolychromeLib
             float distanceToOrigin = Vector2.Distance(originPos, agent.pos);
 
             // if agent is on a line then do not move off of it unless by error
-            float zeroDistance = (float)Math.Min(originPos.Y, originPos.X);           
+            float zeroDistance = Math.Min(originPos.Y, originPos.X);           
             float originStrength = distanceToOrigin / zeroDistance;
 
             // The pull grows with the square of the distance, e.g. twice as far pulls four times
