@@ -776,8 +776,8 @@ namespace Jammer
                 section2._name = "A";
 
                 section2.requiresXNumberOfActivatedElements = true;
-                // The 4*8 = 32 in the trailing comment multiplies the requirement by 8. The shown
-                // code does not supply that factor.
+                // The 4*8 = 32 in the trailing comment multiplies the requirement by 8. Nothing in
+                // the code supplies that factor.
                 section2.activatedElementsRequired = 4;//4*8 = 32
 
                 section2.backingTracks.Add("piano_1");
